@@ -1,0 +1,6 @@
+class InitialSignInBehaviourDummy : InitialSignInBehaviour
+{
+    public override void Execute()
+    {
+    }
+}

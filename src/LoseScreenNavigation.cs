@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class LoseScreenNavigation
+{
+    public abstract void Update(float fDelta);
+}

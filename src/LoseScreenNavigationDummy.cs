@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LoseScreenNavigationDummy : LoseScreenNavigation
+{
+    public override void Update(float fDelta)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public class UIPlatformSwitchDummy : UIPlatformSwitch
+{
+	public override void EnableUI()
+	{
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class UIPlatformSwitchMobile : UIPlatformSwitch
+{
+	private Transform m_pUI;
+
+	public UIPlatformSwitchMobile(Transform pUI)
+	{
+		this.m_pUI = pUI;
+	}
+
+	/// <summary>
+	/// Missing child is ignored.
+	/// </summary>
+	public override void EnableUI()
+	{
+		Transform transform = this.m_pUI.FindChild("Mobile");
+		if (transform != null)
+		{
+			transform.gameObject.SetActive(true);
+		}
+	}
+}

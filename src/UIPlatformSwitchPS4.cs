@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class UIPlatformSwitchPS4 : UIPlatformSwitch
+{
+	private Transform m_pUI;
+
+	public UIPlatformSwitchPS4(Transform pUI)
+	{
+		this.m_pUI = pUI;
+	}
+
+	public override void EnableUI()
+	{
+		Transform transform = this.m_pUI.FindChild("PS4");
+		if (transform != null)
+		{
+			transform.gameObject.SetActive(true);
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class UIPlatformSwitchTVOS : UIPlatformSwitch
+{
+	private Transform m_pUI;
+
+	public UIPlatformSwitchTVOS(Transform pUI)
+	{
+		this.m_pUI = pUI;
+	}
+
+	public override void EnableUI()
+	{
+		Transform transform = this.m_pUI.FindChild("TVOS");
+		if (transform != null)
+		{
+			transform.gameObject.SetActive(true);
+		}
+	}
+}

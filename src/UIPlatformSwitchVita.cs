@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class UIPlatformSwitchVita : UIPlatformSwitch
+{
+	private Transform m_pUI;
+
+	public UIPlatformSwitchVita(Transform pUI)
+	{
+		this.m_pUI = pUI;
+	}
+
+	public override void EnableUI()
+	{
+		Transform transform = this.m_pUI.FindChild("PSVita");
+		if (transform != null)
+		{
+			transform.gameObject.SetActive(true);
+		}
+	}
+}

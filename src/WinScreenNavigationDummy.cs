@@ -1,0 +1,6 @@
+public class WinScreenNavigationDummy : WinScreenNavigation
+{
+	public override void Update(float fDelta)
+	{
+	}
+}
