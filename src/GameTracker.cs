@@ -104,4 +104,12 @@ public class GameTracker : Singleton<GameTracker>
         }
 
     }
+
+    /// <summary>
+    /// Two values reach the listeners as an object[] of both.
+    /// </summary>
+    public void SendEvent(string strEvent, object pFirst, object pSecond)
+    {
+        SendEvent(strEvent, new object[] { pFirst, pSecond });
+    }
 }

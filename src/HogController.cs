@@ -1,5 +1,4 @@
 using UnityEngine;
-using Prime31.ZestKit;
 
 /// <summary>
 /// Mounted enemy that walks in and then loops through HogCommands.ORDER, with a separately

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Prime31.ZestKit;
 
 /// <summary>
 /// Walks in to x = 16, then stands and throws bombs when the animation calls ReleaseBombs.

@@ -1,4 +1,3 @@
-using Galaxy;
 using UnityEngine;
 
 public class LeaderboardsResourceLocator {

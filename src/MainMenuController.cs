@@ -241,7 +241,7 @@ public class MainMenuController : MonoBehaviour
         LevelSelectScrollState pState = new LevelSelectScrollState();
         if (pState.AreAnyScrollsActive())
         {
-            pState.CloseAllScrolls(shouldAnimateClose: false);
+            pState.CloseAllScrolls(bSignReselection: false);
         }
     }
 
