@@ -3,7 +3,7 @@ public class TrollDifficultyResourceLocator {
     /// Any type other than TROLL_TYPE_REGULAR falls back to the hard pattern.
     /// </summary>
     public static TrollDifficultyPattern GetDifficulty( TrollController.TrollType eDifficulty ) {
-        if ( eDifficulty == TrollController.TrollType.TROLL_TYPE_REGULAR ) {
+        if ( eDifficulty == TrollController.TrollType.Easy ) {
             return new TrollRegularDifficulty();
         } else {
             return new TrollDifficultyHard();

@@ -1,12 +1,23 @@
 using UnityEngine;
 
+/// <summary>
+/// Castle is 0, so an unset field reads as Castle. Kick is 4.
+/// </summary>
 public enum TrollPosition
 {
     NO_WALL_VIEW,
     TOP,
     BOTTOM,
     OFF_SCREEN,
-    KICKING
+    KICKING,
+
+    Castle          = NO_WALL_VIEW,
+    CastleBottom    = TOP,
+    CastleTop       = BOTTOM,
+    Right           = OFF_SCREEN,
+    Kick            = KICKING,
+    // The dying troll walks off, away from the wall, before its death animation.
+    End             = OFF_SCREEN
 }
 
 public class TrollPositions

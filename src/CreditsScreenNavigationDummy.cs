@@ -1,0 +1,6 @@
+public class CreditsScreenNavigationDummy : CreditsScreenNavigation
+{
+	public override void Update(float fDelta)
+	{
+	}
+}
