@@ -1,6 +1,8 @@
+using UnityEngine;
+
 public class CreditsScreenNavigationResourceLocator
 {
-	public static CreditsScreenNavigation GetNavigation(CreditScreenController pCreditScreen)
+	public static CreditsScreenNavigation GetNavigation(MonoBehaviour pCreditScreen)
 	{
 		// Always the no-op version; the argument is unused.
 		return new CreditsScreenNavigationDummy();

@@ -30,6 +30,7 @@ namespace UnityEngine.EventSystems
     {
         static EventSystem s_pCurrent;
         GameObject m_pSelected;
+        public bool sendNavigationEvents = true;
 
         public static EventSystem current { get { return s_pCurrent ? s_pCurrent : null; } set { s_pCurrent = value; } }
         public GameObject currentSelectedGameObject { get { return m_pSelected ? m_pSelected : null; } }
@@ -49,7 +50,11 @@ namespace UnityEngine.EventSystems
         public bool IsPointerOverGameObject(int pointerId) { return false; }
     }
 
-    public abstract class BaseInputModule : UIBehaviour { }
+    public abstract class BaseInputModule : UIBehaviour
+    {
+        protected EventSystem eventSystem { get { return GetComponent<EventSystem>(); } }
+        public virtual void Process() { }
+    }
     public abstract class PointerInputModule : BaseInputModule { }
     public class StandaloneInputModule : PointerInputModule
     {
@@ -58,5 +63,9 @@ namespace UnityEngine.EventSystems
         public string submitButton = "Submit";
         public string cancelButton = "Cancel";
         public bool forceModuleActive;
+
+        protected bool SendUpdateEventToSelectedObject() { return false; }
+        protected bool SendMoveEventToSelectedObject() { return false; }
+        protected bool SendSubmitEventToSelectedObject() { return false; }
     }
 }
