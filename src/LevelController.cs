@@ -19,6 +19,7 @@ public class LevelController : PausableObject
         m_pUIController = Camera.main.gameObject.AddComponent<UIController>();
         m_pSortingController = new SpriteSortingController();
         m_pStatistics = Camera.main.gameObject.AddComponent<StatisticsController>();
+        Camera.main.gameObject.AddComponent<StarSystemController>();
 		m_pTutorials = FindObjectOfType<TutorialManager>();
 		// Must run after the score manager and statistics exist, because the creators take them as
 		// arguments.
