@@ -32,9 +32,9 @@ public class TutorialLoadConditions
         // A tutorial starts at most once per level visit, whatever its type.
         if (pTutorial.iTriggerLevel == iLevel && pTutorial.strTriggerScene == strScene && !m_pTutorialsPlayedThisLevel.ContainsKey(pTutorial.iID))
         {
-            // Completed tutorials start again only if their type is EveryScene or
+            // Completed tutorials start again only if their type is Replayable or
             // ReplayableOnSceneChange.
-            if (!pCurrentSave.IsTutorialComplete(pTutorial.iID) || pTutorial.eTutorialType == TutorialType.EveryScene || pTutorial.eTutorialType == TutorialType.ReplayableOnSceneChange)
+            if (!pCurrentSave.IsTutorialComplete(pTutorial.iID) || pTutorial.eTutorialType == TutorialType.Replayable || pTutorial.eTutorialType == TutorialType.ReplayableOnSceneChange)
             {
                 return true;
             }
