@@ -12,6 +12,14 @@ public class TutorialTests : GameTest
         Singleton<GameTracker>.Instance.AddListener(GameTrackerEventTypes.ALL, (strEvent, pParams) => m_pEvents.Add(strEvent));
     }
 
+    private static GameObject MakeMainCamera()
+    {
+        GameObject pCamera = new GameObject("Main Camera");
+        pCamera.tag = "MainCamera";
+        pCamera.AddComponent<Camera>();
+        return pCamera;
+    }
+
     /// <summary>
     /// The camera rig of a game scene, started and settled at the game area: the controller moves
     /// the camera's parent.
@@ -20,13 +28,72 @@ public class TutorialTests : GameTest
     {
         GameObject pRig = new GameObject("CameraRig");
         pRig.AddComponent<Animator>();
-        GameObject pCamera = new GameObject("Main Camera");
-        pCamera.tag = "MainCamera";
-        pCamera.AddComponent<Camera>();
+        GameObject pCamera = MakeMainCamera();
         pCamera.transform.SetParent(pRig.transform);
         pCamera.AddComponent<CameraController>();
         Engine.Run(120);
         return pRig.transform;
+    }
+
+    private static SaveData LoadSaves()
+    {
+        new GameObject("Persist").AddComponent<CoroutineRunner>();
+        Singleton<SaveDataManager>.RecreateInstance();
+        SaveDataManager pManager = Singleton<SaveDataManager>.Instance;
+        for (int i = 0; i < 60 && !pManager.IsLoaded(); i++)
+        {
+            Engine.Step();
+        }
+        return pManager.GetCurrentSave();
+    }
+
+    private static Tutorial MakeTutorial(TutorialType eType, params StatisticsDataTypes.StatisticData[] pConditions)
+    {
+        Tutorial pTutorial = new Tutorial();
+        pTutorial.iID = 0;
+        pTutorial.iTriggerLevel = 0;
+        pTutorial.strTriggerScene = "GameScene";
+        pTutorial.eTutorialType = eType;
+        pTutorial.pConditions = new List<StatisticsDataTypes.StatisticData>(pConditions);
+        return pTutorial;
+    }
+
+    [Fact]
+    public void TutorialPlaysOnItsLevelAndSceneAndReplaysOnlyIfItsTypeSaysSo()
+    {
+        SaveData pSave = LoadSaves();
+        MakeMainCamera().AddComponent<StatisticsController>();
+        TutorialLoadConditions pConditions = new TutorialLoadConditions();
+        pConditions.NewLevelLoaded(new Dictionary<int, bool>());
+        Tutorial pTutorial = MakeTutorial(TutorialType.NotReplayable);
+
+        Assert.True(pConditions.CanTutorialBePlayed(pTutorial, 0, "GameScene"));
+        Assert.False(pConditions.CanTutorialBePlayed(pTutorial, 1, "GameScene"));
+        Assert.False(pConditions.CanTutorialBePlayed(pTutorial, 0, "NightGameScene"));
+
+        pSave.CompleteTutorial(0);
+        Assert.False(pConditions.CanTutorialBePlayed(pTutorial, 0, "GameScene"));
+        pTutorial.eTutorialType = TutorialType.Replayable;
+        Assert.True(pConditions.CanTutorialBePlayed(pTutorial, 0, "GameScene"));
+        pTutorial.eTutorialType = TutorialType.ReplayableOnSceneChange;
+        Assert.True(pConditions.CanTutorialBePlayed(pTutorial, 0, "GameScene"));
+
+        pConditions.NewLevelLoaded(new Dictionary<int, bool> { { 0, true } });
+        Assert.False(pConditions.CanTutorialBePlayed(pTutorial, 0, "GameScene"));
+    }
+
+    [Fact]
+    public void InGameTutorialWaitsForItsConditions()
+    {
+        LoadSaves();
+        StatisticsController pStatistics = MakeMainCamera().AddComponent<StatisticsController>();
+        TutorialLoadConditions pConditions = new TutorialLoadConditions();
+        pConditions.NewLevelLoaded(new Dictionary<int, bool>());
+        Tutorial pTutorial = MakeTutorial(TutorialType.NotReplayable, new StatisticsDataTypes.TimePassed(1f));
+
+        Assert.False(pConditions.CanInGameTutorialBePlayed(pTutorial, 0, "GameScene"));
+        pStatistics.UpdateData(new StatisticsDataTypes.TimePassed(2f));
+        Assert.True(pConditions.CanInGameTutorialBePlayed(pTutorial, 0, "GameScene"));
     }
 
     [Fact]
