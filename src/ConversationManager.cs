@@ -64,9 +64,6 @@ public class ConversationManager : MonoBehaviour
 
     private void EndConversation()
     {
-        // Cleared first so no further press is read while the object is being destroyed.
-        m_pConversation = null;
-
         OnComplete();
         Singleton<GameTracker>.Instance.SendEvent(GameTrackerEventTypes.CONVERSATION_COMPLETE, null);
 

@@ -84,6 +84,7 @@ namespace UnityEngine
             s_pPendingSceneLoad = null;
             QuitRequested = false;
             Time.Reset();
+            Resources.Prefabs.Clear();
         }
 
         static IEnumerable<MonoBehaviour> Behaviours()

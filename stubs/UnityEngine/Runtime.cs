@@ -102,10 +102,15 @@ namespace UnityEngine
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+        /// Prefabs are not written; a caller (a test) may put an object built for one here under its path.
+        public static readonly Dictionary<string, Object> Prefabs = new Dictionary<string, Object>();
+
         /// A text asset is read from Resources/<path>.xml or .txt; sprites, clips, materials and textures are blank; prefabs and
-        /// other assets are not written, so they give null.
+        /// other assets are not written, so they give null unless one was put in Prefabs.
         public static Object Load(string path, Type type)
         {
+            Object prefab;
+            if (Prefabs.TryGetValue(path, out prefab) && type.IsInstanceOfType(prefab)) return prefab;
             if (type == typeof(TextAsset) || type == typeof(Object))
             {
                 foreach (string ext in new[] { ".xml", ".txt", "" })
