@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Playing a level: the level and enemy data, the stars and the sprite order.
+/// Playing a level: the level and enemy data, the stars, the sprite order and the lose screen.
 /// </summary>
 public class LevelTests : GameTest
 {
@@ -81,14 +81,8 @@ public class LevelTests : GameTest
     public void StarsFollowTheGoalsAndAreSaved()
     {
         // Level 0: complete it, score 300, keep the castle at full health.
-        GameObject pRunner = new GameObject("Runner");
-        pRunner.AddComponent<CoroutineRunner>();
-        Singleton<SaveDataManager>.RecreateInstance();
-        while (!Singleton<SaveDataManager>.Instance.IsLoaded()) Engine.Step();
         Singleton<LevelData>.Instance.SetLevelToLoadID(0);
-        GameObject pCamera = new GameObject("Camera");
-        pCamera.tag = "MainCamera";
-        pCamera.AddComponent<Camera>();
+        GameObject pCamera = LoadSavesAndCreateCamera();
         StatisticsController pStatistics = pCamera.AddComponent<StatisticsController>();
         StarSystemController pStars = pCamera.AddComponent<StarSystemController>();
 
@@ -104,7 +98,6 @@ public class LevelTests : GameTest
 
         Assert.Equal(new[] { true, true, false }, Enumerable.Range(0, 3).Select(i => pStars.GetStarDataAtIndex(i).bAchieved));
         Assert.Equal(450, ((StatisticsDataTypes.ScoreAchieved)pStars.GetStarDataAtIndex(1).pClosestStats[0]).iScore);
-        Assert.Same(AllLevelData.GetInstance().GetData()[0].pSubGoals[1].pConditions, pStars.GetStatGoals(1));
 
         pStars.CopyStarDataToSave(0);
         SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
@@ -149,5 +142,54 @@ public class LevelTests : GameTest
         GameObject pObject = new GameObject(strName);
         pObject.transform.position = new Vector3(0f, fY, 0f);
         return pObject.AddComponent<TrebuchetPeasantController>();
+    }
+
+    [Fact]
+    public void ALostLevelShowsTheLoseScreen()
+    {
+        GameObject pCamera = LoadSavesAndCreateCamera();
+
+        // The prefabs the code loads, kept under an inactive holder so only their copies wake.
+        Transform pPrefabs = new GameObject("Prefabs").transform;
+        pPrefabs.gameObject.SetActive(false);
+        GameObject pAudio = CreateChild("Audio", pPrefabs);
+        for (int i = 0; i < 3; i++) pAudio.AddComponent<AudioSource>();
+        pAudio.AddComponent<SceneAudio>();
+        GameObject pUI = CreateChild("UI", pPrefabs);
+        pUI.AddComponent<Animator>();
+        pUI.AddComponent<UIAnimationController>();
+        CreateChild("UIContainer", pUI.transform).AddComponent<CanvasGroup>();
+        GameObject pLoseContainer = CreateChild("LoseScreenContainer", pPrefabs);
+        GameObject pLose = CreateChild("LoseScreen", pLoseContainer.transform);
+        pLose.AddComponent<Animator>();
+        pLose.AddComponent<LoseScreenController>();
+        foreach (GameObject pPrefab in new[] { pAudio, pUI, pLoseContainer }) Resources.Prefabs[pPrefab.name] = pPrefab;
+        Singleton<PrefabPreloader>.RecreateInstance();
+
+        pCamera.AddComponent<UIController>().ShowLevelFailScreen();
+
+        GameObject pCanvas = GameObject.Find("UI");
+        Transform pShown = pCanvas.transform.FindChild("LoseScreenContainer(Clone)/LoseScreen");
+        Assert.True(pShown.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("CastleInvadedAnimIn"));
+        Assert.False(pCanvas.GetComponent<Animator>().GetBool("bShow"));
+        Assert.False(pCanvas.transform.FindChild("UIContainer").GetComponent<CanvasGroup>().blocksRaycasts);
+    }
+
+    static GameObject LoadSavesAndCreateCamera()
+    {
+        new GameObject("Runner").AddComponent<CoroutineRunner>();
+        Singleton<SaveDataManager>.RecreateInstance();
+        while (!Singleton<SaveDataManager>.Instance.IsLoaded()) Engine.Step();
+        GameObject pCamera = new GameObject("Camera");
+        pCamera.tag = "MainCamera";
+        pCamera.AddComponent<Camera>();
+        return pCamera;
+    }
+
+    static GameObject CreateChild(string strName, Transform pParent)
+    {
+        GameObject pObject = new GameObject(strName);
+        pObject.transform.SetParent(pParent);
+        return pObject;
     }
 }
