@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -12,27 +13,26 @@ public class BootTests : GameTest
         Singleton<GameTracker>.RecreateInstance();
     }
 
-    private static SaveDataManager RecreateSaves()
+    [Fact]
+    public void GlobalSetupFillsThePersistObjectOnce()
     {
-        Singleton<SaveDataManager>.RecreateInstance();
-        SaveDataManager pManager = Singleton<SaveDataManager>.Instance;
-        for (int i = 0; i < 60 && !pManager.IsLoaded(); i++)
-        {
-            Engine.Step();
-        }
-        Assert.True(pManager.IsLoaded());
-        return pManager;
+        new GameObject("GlobalSetup").AddComponent<GlobalSetup>();
+        new GameObject("GlobalSetup").AddComponent<GlobalSetup>();
+
+        GameObject pPersist = GameObject.Find(GlobalSetup.PERSIST_OBJECT);
+        string[] pNames = pPersist.GetComponents<Component>().Select(c => c.GetType().Name).ToArray();
+        Assert.Equal(new[] { "Transform", "TutorialManager", "PlatformInputSwitcher", "CoroutineRunner", "InputManipulationController", "GPGSSocialFeatures", "PlatformEvents" }, pNames);
+        Assert.Single(Object.FindObjectsOfType<GameObject>(), o => o.name == GlobalSetup.PERSIST_OBJECT);
     }
 
     [Fact]
     public void SaveSlotsKeepCoinsAndStarsPerSlot()
     {
-        new GameObject("Persist").AddComponent<CoroutineRunner>();
-        SaveData pSave = RecreateSaves().GetCurrentSave();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         pSave.IncrementCoinAndSave(7);
         pSave.UpdateStarsForLevel(3, true, false, true);
 
-        SaveDataManager pManager = RecreateSaves();
+        SaveDataManager pManager = LoadSaves();
         pSave = pManager.GetCurrentSave();
         Assert.Equal(7, pSave.GetCoinAmount());
         Assert.True(pSave.IsStarAchieved(3, 0));
@@ -40,7 +40,7 @@ public class BootTests : GameTest
         Assert.True(pSave.IsStarAchieved(3, 2));
 
         pManager.LoadSlotNumber(1);
-        pManager = RecreateSaves();
+        pManager = LoadSaves();
         Assert.Equal(1, pManager.GetCurrentSlotNumber());
         Assert.Equal(0, pManager.GetCurrentSave().GetCoinAmount());
         Assert.Equal(7, pManager.GetAllSaves()[0].GetCoinAmount());
@@ -49,12 +49,11 @@ public class BootTests : GameTest
     [Fact]
     public void VersionOneSaveLoads()
     {
-        new GameObject("Persist").AddComponent<CoroutineRunner>();
         Directory.CreateDirectory(m_strDataPath);
         File.WriteAllText(Path.Combine(m_strDataPath, "0.xml"),
             "<SaveData><Coins>42</Coins><LevelProgress><Level><ID>0</ID><Stars><One>True</One><Two>False</Two><Three>True</Three></Stars></Level></LevelProgress></SaveData>");
 
-        SaveData pSave = RecreateSaves().GetCurrentSave();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         Assert.Equal(42, pSave.GetCoinAmount());
         Assert.Equal(1, pSave.GetHighestLevelReached());
         Assert.True(pSave.IsStarAchieved(0, 2));

@@ -24,4 +24,32 @@ public abstract class GameTest : IDisposable
         Engine.Reset();
         if (Directory.Exists(m_strDataPath)) Directory.Delete(m_strDataPath, true);
     }
+
+    /// <summary>
+    /// Recreates SaveDataManager and runs frames until its slots are loaded (a CoroutineRunner drives it).
+    /// </summary>
+    protected static SaveDataManager LoadSaves()
+    {
+        if (UnityEngine.Object.FindObjectOfType<CoroutineRunner>() == null)
+        {
+            new GameObject("Persist").AddComponent<CoroutineRunner>();
+        }
+        Singleton<SaveDataManager>.RecreateInstance();
+        SaveDataManager pManager = Singleton<SaveDataManager>.Instance;
+        for (int i = 0; i < 60 && !pManager.IsLoaded(); i++)
+        {
+            Engine.Step();
+        }
+        Assert.True(pManager.IsLoaded());
+        return pManager;
+    }
+
+    /// <summary>
+    /// The "Audio" prefab that SceneAudio.GetInstance instantiates: SceneAudio with its three sources.
+    /// </summary>
+    protected static void AddAudioPrefab()
+    {
+        GameObject pAudio = new GameObject("Audio", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(SceneAudio));
+        Resources.Prefabs["Audio"] = pAudio;
+    }
 }

@@ -42,4 +42,33 @@ public class RemainingTests : GameTest
         Assert.True(Anim.GetBool("bDead"));
         Assert.False(Anim.GetBool("bWalk"));
     }
+
+    [Fact]
+    public void KickCommandWalksToTheKickingSpotThenKicksUntilTheAnimationEnds()
+    {
+        LoadSaves();
+        AddAudioPrefab();
+        bool bComplete = false;
+        TrollKickCommand pKick = new TrollKickCommand(m_pTroll.transform, Anim);
+        pKick.CommandComplete += () => bComplete = true;
+
+        pKick.Update(1f);
+        Assert.True(Anim.GetBool("bWalk"));
+        Assert.False(Anim.GetBool("bKick"));
+
+        pKick.Update(2f);
+        Assert.Equal(new Vector2(10f, 0f), (Vector2)m_pTroll.transform.position);
+        Assert.True(Anim.GetBool("bKick"));
+
+        pKick.HandleMessage("AnimationComplete", "");
+        Assert.True(bComplete);
+        Assert.False(Anim.GetBool("bKick"));
+    }
+
+    [Fact]
+    public void RegularTrollGetsTheRegularPattern()
+    {
+        Assert.IsType<TrollRegularDifficulty>(TrollDifficultyResourceLocator.GetDifficulty(TrollController.TrollType.Easy));
+        Assert.IsType<TrollDifficultyHard>(TrollDifficultyResourceLocator.GetDifficulty(TrollController.TrollType.Hard));
+    }
 }

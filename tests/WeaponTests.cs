@@ -13,21 +13,9 @@ public class WeaponTests : GameTest
 {
     public WeaponTests()
     {
-        new GameObject("Persist").AddComponent<CoroutineRunner>();
         Singleton<GameTracker>.RecreateInstance();
         Singleton<AllUpgradeInfo>.RecreateInstance();
-        Singleton<SaveDataManager>.RecreateInstance();
         LoadSaves();
-    }
-
-    private static SaveData LoadSaves()
-    {
-        SaveDataManager pManager = Singleton<SaveDataManager>.Instance;
-        for (int i = 0; i < 60 && !pManager.IsLoaded(); i++)
-        {
-            Engine.Step();
-        }
-        return pManager.GetCurrentSave();
     }
 
     private static AllUpgradeInfo.Upgrade GetUpgrade(string strWeapon, string strType, int iLevel)
@@ -71,8 +59,7 @@ public class WeaponTests : GameTest
         Buy(pSave, pBoots);
         Engine.Run(5);
 
-        Singleton<SaveDataManager>.RecreateInstance();
-        SaveData pReloaded = LoadSaves();
+        SaveData pReloaded = LoadSaves().GetCurrentSave();
         Assert.Equal(1, pReloaded.GetUpgradeLevelForType("Player", WeaponStats.MoveSpeed));
         Assert.Equal(0, pReloaded.GetCoinAmount());
         Assert.True(pReloaded.HasUpgradeBeenPurchased(pBoots));

@@ -23,7 +23,11 @@ namespace UnityEngine
         class Invocation { public MonoBehaviour pTarget; public string strMethod; public float fTime; }
 
         internal static void Register(GameObject go) { s_pObjects.Add(go); }
-        internal static IEnumerable<GameObject> LiveObjects() { return s_pObjects.Where(go => !go.m_bDestroyed).ToArray(); }
+        /// The scene's objects: a prefab put in Resources.Prefabs is an asset, not part of the scene.
+        internal static IEnumerable<GameObject> LiveObjects()
+        {
+            return s_pObjects.Where(go => !go.m_bDestroyed && !Resources.Prefabs.ContainsValue(go.transform.root.gameObject)).ToArray();
+        }
 
         /// Runs one frame of the player loop.
         public static void Step()
