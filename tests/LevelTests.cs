@@ -152,9 +152,6 @@ public class LevelTests : GameTest
         // The prefabs the code loads, kept under an inactive holder so only their copies wake.
         Transform pPrefabs = new GameObject("Prefabs").transform;
         pPrefabs.gameObject.SetActive(false);
-        GameObject pAudio = CreateChild("Audio", pPrefabs);
-        for (int i = 0; i < 3; i++) pAudio.AddComponent<AudioSource>();
-        pAudio.AddComponent<SceneAudio>();
         GameObject pUI = CreateChild("UI", pPrefabs);
         pUI.AddComponent<Animator>();
         pUI.AddComponent<UIAnimationController>();
@@ -163,7 +160,8 @@ public class LevelTests : GameTest
         GameObject pLose = CreateChild("LoseScreen", pLoseContainer.transform);
         pLose.AddComponent<Animator>();
         pLose.AddComponent<LoseScreenController>();
-        foreach (GameObject pPrefab in new[] { pAudio, pUI, pLoseContainer }) Resources.Prefabs[pPrefab.name] = pPrefab;
+        foreach (GameObject pPrefab in new[] { pUI, pLoseContainer }) Resources.Prefabs[pPrefab.name] = pPrefab;
+        AddAudioPrefab();
         Singleton<PrefabPreloader>.RecreateInstance();
 
         pCamera.AddComponent<UIController>().ShowLevelFailScreen();
@@ -177,9 +175,7 @@ public class LevelTests : GameTest
 
     static GameObject LoadSavesAndCreateCamera()
     {
-        new GameObject("Runner").AddComponent<CoroutineRunner>();
-        Singleton<SaveDataManager>.RecreateInstance();
-        while (!Singleton<SaveDataManager>.Instance.IsLoaded()) Engine.Step();
+        LoadSaves();
         GameObject pCamera = new GameObject("Camera");
         pCamera.tag = "MainCamera";
         pCamera.AddComponent<Camera>();
