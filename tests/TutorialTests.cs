@@ -1,15 +1,29 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
+/// <summary>
+/// The tutorials: their data, when one plays, how its sections move on, and the tutorial actions.
+/// </summary>
 public class TutorialTests : GameTest
 {
-    private readonly List<string> m_pEvents = new List<string>();
-
     public TutorialTests()
     {
         Singleton<GameTracker>.RecreateInstance();
-        Singleton<GameTracker>.Instance.AddListener(GameTrackerEventTypes.ALL, (strEvent, pParams) => m_pEvents.Add(strEvent));
+    }
+
+    private static SaveData LoadSaves()
+    {
+        new GameObject("Persist").AddComponent<CoroutineRunner>();
+        Singleton<SaveDataManager>.RecreateInstance();
+        SaveDataManager pManager = Singleton<SaveDataManager>.Instance;
+        for (int i = 0; i < 60 && !pManager.IsLoaded(); i++)
+        {
+            Engine.Step();
+        }
+        return pManager.GetCurrentSave();
     }
 
     private static GameObject MakeMainCamera()
@@ -35,18 +49,6 @@ public class TutorialTests : GameTest
         return pRig.transform;
     }
 
-    private static SaveData LoadSaves()
-    {
-        new GameObject("Persist").AddComponent<CoroutineRunner>();
-        Singleton<SaveDataManager>.RecreateInstance();
-        SaveDataManager pManager = Singleton<SaveDataManager>.Instance;
-        for (int i = 0; i < 60 && !pManager.IsLoaded(); i++)
-        {
-            Engine.Step();
-        }
-        return pManager.GetCurrentSave();
-    }
-
     private static Tutorial MakeTutorial(TutorialType eType, params StatisticsDataTypes.StatisticData[] pConditions)
     {
         Tutorial pTutorial = new Tutorial();
@@ -56,6 +58,81 @@ public class TutorialTests : GameTest
         pTutorial.eTutorialType = eType;
         pTutorial.pConditions = new List<StatisticsDataTypes.StatisticData>(pConditions);
         return pTutorial;
+    }
+
+    /// <summary>
+    /// Prefabs are not written: one is put under each path that the first level's tutorial loads,
+    /// the conversation one with the Text child its manager writes to.
+    /// </summary>
+    private static void AddFirstLevelTutorialPrefabs()
+    {
+        GameObject pConversation = new GameObject("ConversationContainer");
+        pConversation.AddComponent<ConversationManager>();
+        new GameObject("Text").AddComponent<Text>().transform.SetParent(pConversation.transform);
+        Resources.Prefabs["ConversationContainer"] = pConversation;
+        foreach (string strPath in new[] { "Conversation/ContinueAnims/WaitToContinueStandalone", "Conversation/King", "Conversation/Archer", "TutorialMovement", "TutorialAttack" })
+        {
+            Resources.Prefabs[strPath] = new GameObject(strPath);
+        }
+    }
+
+    [Fact]
+    public void EveryTutorialActionInTheDataLoads()
+    {
+        foreach (Tutorial pTutorial in TutorialData.GetInstance().GetData())
+        {
+            Assert.All(pTutorial.pSections, pSection => Assert.All(pSection.pActions, Assert.NotNull));
+        }
+    }
+
+    [Fact]
+    public void FirstLevelTutorialRunsASectionEachTimeOneOfItsTriggersIsSent()
+    {
+        SceneManager.LoadScene("GameScene");
+        Engine.Step();
+        SaveData pSave = LoadSaves();
+        Singleton<LevelData>.Instance.SetLevelToLoadID(0);
+        Singleton<LevelData>.Instance.LoadLevel(0, AllLevelData.GetInstance().GetFileNameForID(0));
+        MakeCameraRig();
+        Camera.main.gameObject.AddComponent<StatisticsController>();
+        AddFirstLevelTutorialPrefabs();
+        Singleton<PrefabPreloader>.RecreateInstance();
+        Singleton<PrefabPreloader>.Instance.LoadLevelPrefabs(0, "GameScene");
+        Engine.Step();
+        GameObject pUI = new GameObject("UI");
+        pUI.AddComponent<Animator>();
+        UIAnimationController pUIController = pUI.AddComponent<UIAnimationController>();
+        GameObject pPlayer = new GameObject("PlayerContainer");
+        PlayerController pPlayerController = pPlayer.AddComponent<PlayerController>();
+        pPlayerController.enabled = false;
+        TutorialManager pManager = new GameObject("Tutorials").AddComponent<TutorialManager>();
+
+        // Sent as the engine does once the scene's objects exist.
+        pManager.SendMessage("OnLevelWasLoaded", (object)1);
+        Engine.Run(2);
+        Assert.True(pManager.IsTutorialActive());
+        Assert.False(pUIController.IsUIOut());
+        Assert.NotNull(GameObject.Find("ConversationContainer(Clone)"));
+
+        // A later section's trigger does nothing yet; the conversation's end pans the camera, and
+        // the pan's end shows the movement prompt.
+        Singleton<GameTracker>.Instance.SendEvent("PlayerMoving");
+        Singleton<GameTracker>.Instance.SendEvent("ConversationComplete");
+        Engine.Run(300);
+        Assert.NotNull(GameObject.Find("PlayerContainer/TutorialMovement(Clone)"));
+
+        // Moving clears the prompt; the attack lesson follows after the delay.
+        Singleton<GameTracker>.Instance.SendEvent("PlayerMoving");
+        Engine.Run(60);
+        Assert.Null(GameObject.Find("UI/TutorialAttack(Clone)"));
+        Engine.Run(90);
+        Assert.Null(GameObject.Find("PlayerContainer/TutorialMovement(Clone)"));
+        Assert.NotNull(GameObject.Find("UI/TutorialAttack(Clone)"));
+        Assert.True(pPlayerController.CanStartShooting());
+
+        new TutorialCompleteAction().DoAction(null);
+        Assert.False(pManager.IsTutorialActive());
+        Assert.True(pSave.IsTutorialComplete(0));
     }
 
     [Fact]
@@ -97,17 +174,21 @@ public class TutorialTests : GameTest
     }
 
     [Fact]
-    public void CameraPanMovesTheCameraAndReportsCompletion()
+    public void ScreenSpaceAnimationGoesUnderItsAnchor()
     {
-        Transform pRig = MakeCameraRig();
-        List<CameraPanCommand.PanData> pPositions = new List<CameraPanCommand.PanData>();
-        pPositions.Add(new CameraPanCommand.PanDataFloat(20f, 20f));
+        GameObject pUI = new GameObject("UI");
+        new GameObject("UIContainer").transform.SetParent(pUI.transform);
+        new GameObject("BottomMidUI").transform.SetParent(pUI.transform.Find("UIContainer"));
+        GameObject pPrefab = new GameObject("Hand");
+        new GameObject("Finger", typeof(RectTransform)).transform.SetParent(pPrefab.transform);
+        Resources.Prefabs["Hand"] = pPrefab;
+        MakeMainCamera();
+        Singleton<PrefabPreloader>.RecreateInstance();
 
-        new TutorialCameraPanAction(pPositions).DoAction(null);
-        Engine.Run(120);
+        new TutorialAnimationAction("Hand", "UI", new Vector2(3f, 4f), "UIContainer/BottomMidUI").DoAction(null);
 
-        Assert.Equal(20f, pRig.position.x, 3);
-        Assert.Contains(GameTrackerEventTypes.CAMERA_ACTION_COMPLETE, m_pEvents);
+        GameObject pFinger = GameObject.Find("UI/UIContainer/BottomMidUI/Hand(Clone)/Finger");
+        Assert.Equal(new Vector2(3f, 4f), ((RectTransform)pFinger.transform).anchoredPosition);
     }
 
     [Fact]
@@ -123,37 +204,16 @@ public class TutorialTests : GameTest
     }
 
     [Fact]
-    public void DelaySendsDelayCompleteWhenItsTimeRunsOut()
+    public void EnableAndAnimationCompleteActOnTheNamedObject()
     {
-        TutorialDelayAction pDelay = new TutorialDelayAction(2f);
-
-        pDelay.DoAction(null);
-        Assert.Equal(2f, pDelay.fDuration);
-        pDelay.ActionComplete();
-
-        Assert.Equal(new[] { GameTrackerEventTypes.DELAY_COMLPETE }, m_pEvents);
-    }
-
-    [Fact]
-    public void NamedObjectActionsWorkOnTheirObject()
-    {
-        GameObject pDestroyed = new GameObject("Destroyed");
         GameObject pDisabled = new GameObject("Disabled");
         Animator pAnimator = new GameObject("Prompt").AddComponent<Animator>();
-        GameObject pUI = new GameObject("UI");
-        pUI.AddComponent<Animator>();
-        UIAnimationController pUIController = pUI.AddComponent<UIAnimationController>();
 
-        new TutorialDestroyAction("Destroyed").DoAction(null);
         new TutorialEnableAction("Disabled", false).DoAction(null);
         new TutorialAnimationCompleteAction("Prompt").DoAction(null);
-        new TutorialMessageAction("UI", "InstantHideUI").DoAction(null);
-        Engine.Step();
 
-        Assert.Null(GameObject.Find("Destroyed"));
         Assert.False(pDisabled.activeSelf);
         Assert.True(pAnimator.IsTriggerSet("Hide"));
-        Assert.False(pUIController.IsUIOut());
     }
 
     [Fact]
