@@ -66,8 +66,8 @@ namespace UnityEngine
         public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
+        public void PlayOneShot(AudioClip c) { isPlaying |= c != null; }
+        public void PlayOneShot(AudioClip c, float volumeScale) { isPlaying |= c != null; }
     }
 
     public class Collider2D : Behaviour
