@@ -72,6 +72,7 @@ public class PauseMenuController : MonoBehaviour
 	public void ExitGame()
 	{
 		this.m_pPauseComponent.Unpause();
+		Singleton<GameTracker>.Instance.SendEvent("LevelQuit", null);
 		LoadingScreen.StaticSceneLoad("LevelSelect");
 	}
 

@@ -123,8 +123,11 @@ public class PlayScreenTests : GameTest
         UnityEngine.Object.FindObjectOfType<PauseMenuController>().RestartGame();
         Assert.Equal("NightGameScene", LoadedScene());
 
+        bool bQuit = false;
+        Singleton<GameTracker>.Instance.AddListener("LevelQuit", (e, p) => bQuit = true);
         PauseButton().onClick.Invoke();
         UnityEngine.Object.FindObjectOfType<PauseMenuController>().ExitGame();
+        Assert.True(bQuit);
         Assert.Equal("LevelSelect", LoadedScene());
     }
 
