@@ -88,6 +88,7 @@ namespace UnityEngine
             s_pPendingSceneLoad = null;
             QuitRequested = false;
             Time.Reset();
+            SceneManagement.SceneManager.SetActive("Boot", 0);
             Resources.Prefabs.Clear();
         }
 
@@ -112,8 +113,9 @@ namespace UnityEngine
                     if (ps.Length > 1) continue;
                     if (ps.Length == 1 && arg != null && !ps[0].ParameterType.IsInstanceOfType(arg)) continue;
                     if (ps.Length == 1 && arg == null && ps[0].ParameterType.IsValueType) continue;
+                    // As in the engine, an exception in a message is logged and the frame goes on.
                     try { result = m.Invoke(c, ps.Length == 0 ? null : new[] { arg }); }
-                    catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+                    catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
                     return true;
                 }
             }
@@ -308,7 +310,10 @@ namespace UnityEngine
             while (m_pStack.Count > 0)
             {
                 IEnumerator top = m_pStack.Peek();
-                if (!top.MoveNext()) { m_pStack.Pop(); continue; }
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e) { Debug.LogError(e); Stop(); return; }
+                if (!more) { m_pStack.Pop(); continue; }
                 m_pWaitingOn = top.Current;
                 if (m_pWaitingOn is IEnumerator) { m_pStack.Push((IEnumerator)m_pWaitingOn); m_pWaitingOn = null; continue; }
                 if (m_pWaitingOn is WaitForSeconds) ((WaitForSeconds)m_pWaitingOn).Begin();
