@@ -89,21 +89,6 @@ public class ConversationTests : GameTest
         return pWinScreen.AddComponent<WinScreenController>();
     }
 
-    /// <summary>
-    /// The loading screen canvas, hidden until a load shows it.
-    /// </summary>
-    private static void MakeLoadingScreenPrefab()
-    {
-        GameObject pCanvas = MakePrefab("LoadingScreenCanvas");
-        pCanvas.SetActive(false);
-        GameObject pLoadingScreen = new GameObject("LoadingScreen");
-        pLoadingScreen.transform.SetParent(pCanvas.transform);
-        pLoadingScreen.AddComponent<Animator>();
-        pLoadingScreen.AddComponent<IntroScreenAnimationListener>();
-        pLoadingScreen.AddComponent<LoadingScreen>();
-        new GameObject("Background").AddComponent<Image>().transform.SetParent(pLoadingScreen.transform);
-    }
-
     private static GameObject MakeUnlockScreen()
     {
         GameObject pScreen = new GameObject("UnlockScreen");
@@ -125,7 +110,7 @@ public class ConversationTests : GameTest
         Singleton<LevelData>.Instance.SetLevelToLoadID(pSequence.iLevelToTrigger);
         SaveData pSave = LoadSaves().GetCurrentSave();
         MakeConversationPrefabs();
-        MakeLoadingScreenPrefab();
+        AddLoadingScreenPrefab();
         MakePrefab(pSequence.strUnlockablePrefab);
 
         WinScreenController pWinScreen = MakeWinScreen();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in is one static world, so the tests run one at a time.
@@ -42,6 +43,31 @@ public abstract class GameTest : IDisposable
         }
         Assert.True(pManager.IsLoaded());
         return pManager;
+    }
+
+    /// <summary>
+    /// The "LoadingScreenCanvas" prefab, saved inactive: the screen counts as loading while it is active.
+    /// </summary>
+    protected static void AddLoadingScreenPrefab()
+    {
+        GameObject pCanvas = new GameObject("LoadingScreenCanvas");
+        pCanvas.SetActive(false);
+        GameObject pScreen = new GameObject("LoadingScreen", typeof(Animator), typeof(IntroScreenAnimationListener), typeof(LoadingScreen));
+        pScreen.transform.SetParent(pCanvas.transform);
+        new GameObject("Background", typeof(Image)).transform.SetParent(pScreen.transform);
+        Resources.Prefabs["LoadingScreenCanvas"] = pCanvas;
+    }
+
+    /// <summary>
+    /// Plays the loading screen's show and hide animations and gives the scene it left active.
+    /// </summary>
+    protected static string LoadedScene()
+    {
+        IntroScreenAnimationListener pAnimation = LoadingScreen.GetScript().GetComponent<IntroScreenAnimationListener>();
+        pAnimation.AnimationComplete();
+        Engine.Run(5);
+        pAnimation.AnimationComplete();
+        return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
     }
 
     /// <summary>

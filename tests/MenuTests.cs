@@ -45,7 +45,7 @@ public class MenuTests : GameTest
         UnityEngine.Object.DontDestroyOnLoad(pCamera);
         new GameObject("EventSystem").AddComponent<EventSystem>();
         new GameObject(GlobalSetup.PERSIST_OBJECT).AddComponent<GlobalSetup>();
-        Prefab("Audio", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(SceneAudio));
+        AddAudioPrefab();
     }
 
     /// <summary>
@@ -87,17 +87,6 @@ public class MenuTests : GameTest
         return pScroll;
     }
 
-    /// <summary>
-    /// The loading screen canvas, saved inactive: the screen counts as loading while it is active.
-    /// </summary>
-    private void LoadingScreenPrefab()
-    {
-        Transform pCanvas = Prefab("LoadingScreenCanvas");
-        Add(pCanvas, "LoadingScreen/Background", typeof(Image));
-        Add(pCanvas, "LoadingScreen", typeof(Animator), typeof(IntroScreenAnimationListener), typeof(LoadingScreen));
-        pCanvas.gameObject.SetActive(false);
-    }
-
     private static void LoadingAnimationEnds()
     {
         LoadingScreen.GetScript().GetComponent<IntroScreenAnimationListener>().AnimationComplete();
@@ -109,20 +98,13 @@ public class MenuTests : GameTest
         return SceneManager.GetActiveScene().name;
     }
 
-    private static SaveData LoadSaves()
-    {
-        Singleton<SaveDataManager>.RecreateInstance();
-        for (int i = 0; i < 60 && !Singleton<SaveDataManager>.Instance.IsLoaded(); i++) Engine.Step();
-        return Singleton<SaveDataManager>.Instance.GetCurrentSave();
-    }
-
     [Fact]
     public void IntroPreloadsThenLoadsLevelSelectAfterTheSavesAndAchievements()
     {
         PrefabToLoad[] pTables = PrefabPreloaderData.MENU_ESSENTIAL.Concat(PrefabPreloaderData.IN_GAME_ESSENTIAL)
             .Concat(PrefabPreloaderData.UNLOCK_ESSENTIAL).Concat(PrefabPreloaderData.ENEMIES_TO_LOAD).ToArray();
         foreach (PrefabToLoad pEntry in pTables) Prefab(pEntry.strPrefabPath);
-        LoadingScreenPrefab();
+        AddLoadingScreenPrefab();
         IntroScreenAnimationListener pLogo = Add(new GameObject("LogoCanvas").transform, "Background", typeof(Animator), typeof(IntroScreenAnimationListener))
             .GetComponent<IntroScreenAnimationListener>();
         new GameObject("Intro").AddComponent<IntroScreenController>();
@@ -192,7 +174,7 @@ public class MenuTests : GameTest
     {
         SceneManager.LoadScene("LevelSelect");
         Engine.Step();
-        LoadSaves().SetSoundEnable(false);
+        LoadSaves().GetCurrentSave().SetSoundEnable(false);
         AudioSource pMusic = SceneAudio.GetInstance().GetComponent<AudioSource>();
         Assert.True(pMusic.isPlaying);
         Transform pSettings = new GameObject("Settings").transform;
@@ -207,7 +189,7 @@ public class MenuTests : GameTest
         pSoundToggle.Toggle();
         Assert.False(pMusic.isPlaying);
 
-        SaveData pSave = LoadSaves();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         Assert.False(pSave.IsMusicEnabled());
         Assert.True(pSave.IsSoundEnabled());
     }
@@ -242,8 +224,8 @@ public class MenuTests : GameTest
     public void SignsUnlockUpToTheLevelAfterTheLastCompletedAndPlayLoadsTheLevelsThemeScene()
     {
         // Level 10 (the 11th) is the first night level; completing level 9 unlocks it.
-        LoadSaves().UpdateStarsForLevel(9, true, false, false);
-        LoadingScreenPrefab();
+        LoadSaves().GetCurrentSave().UpdateStarsForLevel(9, true, false, false);
+        AddLoadingScreenPrefab();
         Transform pScrollPrefab = Prefab("LevelSelectScroll", typeof(RectTransform), typeof(Animator), typeof(CanvasGroup), typeof(ScrollController));
         Add(pScrollPrefab, "Mask/Title", typeof(Text));
         Add(pScrollPrefab, "Mask/ButtonContainer/PlayButton");

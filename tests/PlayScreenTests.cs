@@ -29,16 +29,7 @@ public class PlayScreenTests : GameTest
         Singleton<PrefabPreloader>.RecreateInstance();
         LoadSaves();
 
-        GameObject pLoading = Child(Prefab("LoadingScreenCanvas").transform, "LoadingScreen", typeof(Animator), typeof(IntroScreenAnimationListener), typeof(LoadingScreen));
-        pLoading.transform.parent.gameObject.SetActive(false);
-        Child(pLoading.transform, "Background", typeof(Image));
-    }
-
-    private static SaveData LoadSaves()
-    {
-        Singleton<SaveDataManager>.RecreateInstance();
-        while (!Singleton<SaveDataManager>.Instance.IsLoaded()) Engine.Step();
-        return Singleton<SaveDataManager>.Instance.GetCurrentSave();
+        AddLoadingScreenPrefab();
     }
 
     private static GameObject Child(Transform pParent, string strName, params Type[] pComponents)
@@ -62,18 +53,6 @@ public class PlayScreenTests : GameTest
         pCamera.tag = "MainCamera";
         foreach (Type pType in pComponents) pCamera.AddComponent(pType);
         return pCamera;
-    }
-
-    /// <summary>
-    /// Plays the loading screen's show and hide animations and gives the scene it left active.
-    /// </summary>
-    private static string LoadedScene()
-    {
-        IntroScreenAnimationListener pAnimation = LoadingScreen.GetScript().GetComponent<IntroScreenAnimationListener>();
-        pAnimation.AnimationComplete();
-        Engine.Run(5);
-        pAnimation.AnimationComplete();
-        return SceneManager.GetActiveScene().name;
     }
 
     /// <summary>
@@ -136,10 +115,7 @@ public class PlayScreenTests : GameTest
     /// </summary>
     private WinScreenController ShowWinScreen(int iLevelID, int iFrames, params StatisticsDataTypes.StatisticData[] pStatistics)
     {
-        if (!Resources.Prefabs.ContainsKey("Audio"))
-        {
-            Prefab("Audio", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(SceneAudio));
-        }
+        AddAudioPrefab();
         Singleton<LevelData>.Instance.SetLevelToLoadID(iLevelID);
         GameObject pCamera = MainCamera(typeof(StatisticsController), typeof(StarSystemController), typeof(TimeTrialScoreManager));
         new GameObject("UI", typeof(Animator), typeof(UIAnimationController));
@@ -206,7 +182,7 @@ public class PlayScreenTests : GameTest
         pWin.ContinueClicked();
         Assert.Equal("UnlockScene", LoadedScene());
         Assert.Equal(pSequence.iID, UnlockScreenController.iSequenceToLoadID);
-        Assert.True(LoadSaves().IsUnlockComplete(pSequence.iID));
+        Assert.True(LoadSaves().GetCurrentSave().IsUnlockComplete(pSequence.iID));
 
         pWin = ShowWinScreen(2, 1);
         Assert.True(IsShown(pWin, "Buttons/Restart"));
@@ -268,7 +244,7 @@ public class PlayScreenTests : GameTest
         Engine.Step();
         Assert.Equal("LevelSelect", SceneManager.GetActiveScene().name);
 
-        SaveData pSave = LoadSaves();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         Assert.Equal(9999, pSave.GetCoinAmount());
         Assert.Equal(50, pSave.GetHighestLevelReached());
         Assert.Equal(150, pSave.GetStarsAchieved());

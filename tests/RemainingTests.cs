@@ -71,4 +71,18 @@ public class RemainingTests : GameTest
         Assert.IsType<TrollRegularDifficulty>(TrollDifficultyResourceLocator.GetDifficulty(TrollController.TrollType.Easy));
         Assert.IsType<TrollDifficultyHard>(TrollDifficultyResourceLocator.GetDifficulty(TrollController.TrollType.Hard));
     }
+
+    [Fact]
+    public void CreditsSkipGoesBackToTheLevelSelectWithNoLevelChosen()
+    {
+        LoadSaves();
+        AddLoadingScreenPrefab();
+        Singleton<LevelData>.Instance.SetLevelToLoadID(49);
+        CreditScreenController pCredits = new GameObject("Credits").AddComponent<CreditScreenController>();
+        Engine.Step();
+
+        pCredits.OnSkipClicked();
+        Assert.Equal("LevelSelect", LoadedScene());
+        Assert.False(Singleton<LevelData>.Instance.HasLevelBeenPlayed());
+    }
 }

@@ -23,7 +23,7 @@ public class ServiceTests : GameTest
     [Fact]
     public void GameEventsReportAchievementProgressToPlayGames()
     {
-        SaveData pSave = LoadSaves();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         UsePlayGames(true);
         Singleton<AchievementsAndPresenceManager>.RecreateInstance();
         Assert.True(Singleton<AchievementsAndPresenceManager>.Instance.IsLoaded());
@@ -90,7 +90,7 @@ public class ServiceTests : GameTest
     [Fact]
     public void LevelAndPurchaseEventsReachAnalytics()
     {
-        SaveData pSave = LoadSaves();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         pSave.IncrementCoinAndSave(150);
         Singleton<LevelData>.Instance.SetLevelToLoadID(3);
         GameObject pCamera = new GameObject("Camera", typeof(Camera), typeof(StatisticsController), typeof(StarSystemController));
@@ -148,7 +148,7 @@ public class ServiceTests : GameTest
     [Fact]
     public void SceneAudioPlaysTheSceneAndLevelMusicAndFollowsTheSettings()
     {
-        SaveData pSave = LoadSaves();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         AddAudioPrefab();
         Singleton<LevelData>.Instance.SetLevelToLoadID(9);
         SceneAudio pAudio = SceneAudio.GetInstance();
@@ -195,14 +195,6 @@ public class ServiceTests : GameTest
         Assert.True(pModule.forceModuleActive);
     }
 
-    private static SaveData LoadSaves()
-    {
-        new GameObject("Persist").AddComponent<CoroutineRunner>();
-        Singleton<SaveDataManager>.RecreateInstance();
-        while (!Singleton<SaveDataManager>.Instance.IsLoaded()) Engine.Step();
-        return Singleton<SaveDataManager>.Instance.GetCurrentSave();
-    }
-
     /// <summary>
     /// A fresh Play Games platform, made the active one, with the player signed in or not.
     /// </summary>
@@ -211,18 +203,6 @@ public class ServiceTests : GameTest
         PlayGamesPlatform.InitializeInstance(new PlayGamesClientConfiguration());
         PlayGamesPlatform.Activate();
         if (bSignedIn) Social.localUser.Authenticate(bSuccess => { });
-    }
-
-    /// <summary>
-    /// The "Audio" prefab: three sources and SceneAudio. It waits under an inactive holder, out of play as a prefab is.
-    /// </summary>
-    private static void AddAudioPrefab()
-    {
-        GameObject pHolder = new GameObject("Prefabs");
-        pHolder.SetActive(false);
-        GameObject pAudio = new GameObject("Audio", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(SceneAudio));
-        pAudio.transform.SetParent(pHolder.transform);
-        Resources.Prefabs["Audio"] = pAudio;
     }
 
     private static void LoadScene(string strScene)

@@ -14,18 +14,6 @@ public class TutorialTests : GameTest
         Singleton<GameTracker>.RecreateInstance();
     }
 
-    private static SaveData LoadSaves()
-    {
-        new GameObject("Persist").AddComponent<CoroutineRunner>();
-        Singleton<SaveDataManager>.RecreateInstance();
-        SaveDataManager pManager = Singleton<SaveDataManager>.Instance;
-        for (int i = 0; i < 60 && !pManager.IsLoaded(); i++)
-        {
-            Engine.Step();
-        }
-        return pManager.GetCurrentSave();
-    }
-
     private static GameObject MakeMainCamera()
     {
         GameObject pCamera = new GameObject("Main Camera");
@@ -90,7 +78,7 @@ public class TutorialTests : GameTest
     {
         SceneManager.LoadScene("GameScene");
         Engine.Step();
-        SaveData pSave = LoadSaves();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         Singleton<LevelData>.Instance.SetLevelToLoadID(0);
         Singleton<LevelData>.Instance.LoadLevel(0, AllLevelData.GetInstance().GetFileNameForID(0));
         MakeCameraRig();
@@ -138,7 +126,7 @@ public class TutorialTests : GameTest
     [Fact]
     public void TutorialPlaysOnItsLevelAndSceneAndReplaysOnlyIfItsTypeSaysSo()
     {
-        SaveData pSave = LoadSaves();
+        SaveData pSave = LoadSaves().GetCurrentSave();
         MakeMainCamera().AddComponent<StatisticsController>();
         TutorialLoadConditions pConditions = new TutorialLoadConditions();
         pConditions.NewLevelLoaded(new Dictionary<int, bool>());
