@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         internal int m_iHash;
         public bool IsName(string name) { return m_iHash == Animator.StringToHash(name); }
-        public float normalizedTime { get; internal set; }
     }
 
     /// Holds its parameters and the state last played; plays nothing.
@@ -28,7 +27,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { m_pBools[name] = value; }
         public bool GetBool(string name) { bool b; return m_pBools.TryGetValue(name, out b) && b; }
         public void SetTrigger(string name) { m_pTriggers.Add(name); }
-        public void ResetTrigger(string name) { m_pTriggers.Remove(name); }
         public bool IsTriggerSet(string name) { return m_pTriggers.Contains(name); }
         public void Play(string stateName) { Play(stateName, -1, 0f); }
         public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
@@ -43,15 +41,12 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
         public Material material { get; set; }
-        public Material sharedMaterial { get { return material; } set { material = value; } }
     }
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX;
     }
     public class MeshRenderer : Renderer { }
 
@@ -59,9 +54,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
@@ -72,7 +65,6 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour
     {
-        public bool isTrigger;
         public Vector2 offset;
     }
     public class BoxCollider2D : Collider2D
@@ -81,7 +73,6 @@ namespace UnityEngine
     }
     public class CircleCollider2D : Collider2D
     {
-        public float radius;
     }
     public class Collider : Component
     {
@@ -90,8 +81,6 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float gravityScale = 1f;
-        public bool isKinematic;
     }
 
     public class ParticleSystem : Component
@@ -104,7 +93,6 @@ namespace UnityEngine
 
     public class Light : Behaviour
     {
-        public float intensity = 1f;
         public float spotAngle = 30f;
         public Color color = Color.white;
     }
@@ -132,7 +120,6 @@ namespace UnityEngine
                 return null;
             }
         }
-        public Vector3 WorldToScreenPoint(Vector3 p) { return p; }
         public Vector3 ScreenToWorldPoint(Vector3 p) { return p; }
     }
 }

@@ -256,14 +256,6 @@ namespace UnityEngine
         {
             s_pInvokes.Add(new Invocation { pTarget = target, strMethod = method, fTime = Time.time + time });
         }
-        internal static void CancelInvoke(MonoBehaviour target, string method)
-        {
-            s_pInvokes.RemoveAll(i => i.pTarget == target && (method == null || i.strMethod == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour target, string method)
-        {
-            return s_pInvokes.Any(i => i.pTarget == target && i.strMethod == method);
-        }
 
         internal static void LoadScene(string name, int index)
         {
@@ -299,7 +291,6 @@ namespace UnityEngine
             if (m_pWaitingOn is WaitForSeconds) return Time.time < ((WaitForSeconds)m_pWaitingOn).m_fUntil;
             if (m_pWaitingOn is Coroutine) return !((Coroutine)m_pWaitingOn).m_bDone;
             if (m_pWaitingOn is AsyncOperation) return !((AsyncOperation)m_pWaitingOn).isDone;
-            if (m_pWaitingOn is CustomYieldInstruction) return ((CustomYieldInstruction)m_pWaitingOn).keepWaiting;
             return false;
         }
 
@@ -336,30 +327,18 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_fSeconds = seconds; }
         internal void Begin() { m_fUntil = Time.time + m_fSeconds; }
     }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
 
     public class AsyncOperation : YieldInstruction
     {
         internal bool m_bDone;
         internal Action m_pActivate;
-        bool m_bAllowSceneActivation = true;
         public bool isDone { get { return m_bDone; } }
-        public float progress { get { return m_bDone ? 1f : m_bAllowSceneActivation ? 0f : 0.9f; } }
+        /// Like the engine's, it stops at 0.9 until the load is activated.
+        public float progress { get { return m_bDone ? 1f : 0.9f; } }
         public int priority { get; set; }
-        public bool allowSceneActivation
-        {
-            get { return m_bAllowSceneActivation; }
-            set { m_bAllowSceneActivation = value; if (value && m_pActivate != null && !m_bDone) Engine.AtEndOfFrame(Complete); }
-        }
         internal void Complete()
         {
-            if (m_bDone || !m_bAllowSceneActivation) return;
+            if (m_bDone) return;
             if (m_pActivate != null) m_pActivate();
             m_bDone = true;
         }

@@ -202,11 +202,10 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random s_pRandom = new System.Random();
+        static readonly System.Random s_pRandom = new System.Random();
         /// A float in [min, max].
         public static float Range(float min, float max) { return min + (float)s_pRandom.NextDouble() * (max - min); }
         /// An int in [min, max), or min when max is not above it.
         public static int Range(int min, int max) { return max <= min ? min : s_pRandom.Next(min, max); }
-        public static int seed { set { s_pRandom = new System.Random(value); } }
     }
 }

@@ -9,7 +9,6 @@ using System.Reflection;
 namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum HideFlags { None, DontSave = 52 }
 
     public class Object
     {
@@ -19,10 +18,8 @@ namespace UnityEngine
         internal bool m_bDestroyed;
 
         public string name { get { return GetName(); } set { SetName(value); } }
-        public HideFlags hideFlags { get; set; }
         internal virtual string GetName() { return m_strName; }
         internal virtual void SetName(string value) { m_strName = value; }
-        public int GetInstanceID() { return m_iID; }
         public override string ToString() { return name; }
 
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_bDestroyed; }
@@ -111,7 +108,6 @@ namespace UnityEngine
         {
             get { return !m_bDestroyed && m_bActiveSelf && (m_pTransform.parent == null || m_pTransform.parent.gameObject.activeInHierarchy); }
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -182,12 +178,6 @@ namespace UnityEngine
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in m_pTransform.m_pChildren.ToArray())
-                child.gameObject.BroadcastMessage(methodName, value, options);
-        }
 
         public static GameObject Find(string name)
         {
@@ -206,8 +196,6 @@ namespace UnityEngine
             }
             return Engine.LiveObjects().FirstOrDefault(go => go.name == name && go.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return Engine.LiveObjects().Where(go => go.tag == tag && go.activeInHierarchy).ToArray();
@@ -224,7 +212,6 @@ namespace UnityEngine
         public string tag { get { return m_pGameObject.tag; } set { m_pGameObject.tag = value; } }
         internal override string GetName() { return m_pGameObject != null ? m_pGameObject.name : base.GetName(); }
         internal override void SetName(string value) { if (m_pGameObject != null) m_pGameObject.name = value; else base.SetName(value); }
-        public bool CompareTag(string t) { return m_pGameObject.tag == t; }
 
         public T GetComponent<T>() { return m_pGameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_pGameObject.GetComponent(type); }
@@ -239,7 +226,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { m_pGameObject.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { m_pGameObject.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { m_pGameObject.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName) { m_pGameObject.BroadcastMessage(methodName); }
     }
 
     public class Behaviour : Component
@@ -280,10 +266,6 @@ namespace UnityEngine
         public void StopAllCoroutines() { foreach (Coroutine c in m_pCoroutines.ToArray()) c.Stop(); }
 
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     [AttributeUsage(AttributeTargets.Method)]

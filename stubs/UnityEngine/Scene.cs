@@ -7,16 +7,15 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
     {
-        static Scene s_pActive = new Scene { name = "Boot", buildIndex = 0 };
+        static Scene s_pActive = new Scene { name = "Boot" };
         static readonly List<string> s_pIndices = new List<string> { "Boot" };
 
         public static Scene GetActiveScene() { return s_pActive; }
-        internal static void SetActive(string name, int index) { s_pActive = new Scene { name = name, buildIndex = index }; }
+        internal static void SetActive(string name, int index) { s_pActive = new Scene { name = name }; }
 
         static int IndexOf(string name)
         {

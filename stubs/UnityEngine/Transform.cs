@@ -24,7 +24,6 @@ namespace UnityEngine
         }
 
         public Vector3 localPosition { get { return m_vLocalPosition; } set { m_vLocalPosition = value; } }
-        public Quaternion localRotation { get { return m_qLocalRotation; } set { m_qLocalRotation = value; } }
         public Vector3 localScale { get { return m_vLocalScale; } set { m_vLocalScale = value; } }
         public Vector3 position
         {

@@ -34,29 +34,15 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
-    public class Toggle : Selectable
-    {
-        public class ToggleEvent : UnityEvent<bool> { }
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        bool m_bIsOn;
-        public bool isOn
-        {
-            get { return m_bIsOn; }
-            set { if (m_bIsOn == value) return; m_bIsOn = value; onValueChanged.Invoke(value); }
-        }
-    }
-
     public class Slider : Selectable
     {
         public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
         float m_fValue;
-        public float minValue;
-        public float maxValue = 1f;
         public float value
         {
             get { return m_fValue; }
-            set { float v = Mathf.Clamp(value, minValue, maxValue); if (m_fValue == v) return; m_fValue = v; onValueChanged.Invoke(v); }
+            set { if (m_fValue == value) return; m_fValue = value; onValueChanged.Invoke(value); }
         }
     }
 
@@ -78,7 +64,6 @@ namespace UnityEngine.UI
         public Sprite sprite;
         public Type type;
         public bool preserveAspect;
-        public float fillAmount = 1f;
     }
 
     public class ScrollRect : UIBehaviour
