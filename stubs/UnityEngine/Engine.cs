@@ -88,7 +88,7 @@ namespace UnityEngine
             s_pPendingSceneLoad = null;
             QuitRequested = false;
             Time.Reset();
-            SceneManagement.SceneManager.SetActive("Boot", 0);
+            SceneManagement.SceneManager.SetActive("Boot");
             Resources.Prefabs.Clear();
         }
 
@@ -261,7 +261,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in LiveObjects())
                 if (go.transform.parent == null && !go.m_bKeepOnLoad) DestroyNow(go);
-            SceneManagement.SceneManager.SetActive(name, index);
+            SceneManagement.SceneManager.SetActive(name);
             foreach (MonoBehaviour mb in Behaviours()) if (mb.gameObject.activeInHierarchy) Call(mb, "OnLevelWasLoaded", index);
         }
     }
@@ -269,8 +269,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         readonly MonoBehaviour m_pOwner;
-        internal readonly IEnumerator m_pRoot;
-        internal readonly string m_strMethod;
         readonly Stack<IEnumerator> m_pStack = new Stack<IEnumerator>();
         object m_pWaitingOn;
         internal bool m_bDone;
@@ -279,8 +277,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_pOwner = owner;
-            m_pRoot = routine;
-            m_strMethod = routine.GetType().Name.Split('>')[0].TrimStart('<');
             m_pStack.Push(routine);
         }
 

@@ -139,12 +139,10 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type type) { return m_pComponents.FirstOrDefault(c => !c.m_bDestroyed && type.IsInstanceOfType(c)); }
-        public Component GetComponent(string type) { return m_pComponents.FirstOrDefault(c => !c.m_bDestroyed && c.GetType().Name == type); }
         public T[] GetComponents<T>() { return m_pComponents.Where(c => !c.m_bDestroyed).OfType<T>().ToArray(); }
         public Component[] GetComponents(Type type) { return m_pComponents.Where(c => !c.m_bDestroyed && type.IsInstanceOfType(c)).ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>(false).FirstOrDefault(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
-        public Component GetComponentInChildren(Type type) { return GetComponentsInChildren(type, false).FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray(); }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
@@ -256,13 +254,7 @@ namespace UnityEngine
             c.Step();
             return c;
         }
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Engine.ANY).Invoke(this, null));
-        }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
-        public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in m_pCoroutines.ToArray()) if (c.m_pRoot == routine) c.Stop(); }
-        public void StopCoroutine(string methodName) { foreach (Coroutine c in m_pCoroutines.ToArray()) if (c.m_strMethod == methodName) c.Stop(); }
         public void StopAllCoroutines() { foreach (Coroutine c in m_pCoroutines.ToArray()) c.Stop(); }
 
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }

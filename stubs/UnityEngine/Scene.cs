@@ -15,7 +15,7 @@ namespace UnityEngine.SceneManagement
         static readonly List<string> s_pIndices = new List<string> { "Boot" };
 
         public static Scene GetActiveScene() { return s_pActive; }
-        internal static void SetActive(string name, int index) { s_pActive = new Scene { name = name }; }
+        internal static void SetActive(string name) { s_pActive = new Scene { name = name }; }
 
         static int IndexOf(string name)
         {
