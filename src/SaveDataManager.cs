@@ -170,6 +170,7 @@ public class SaveDataManager : Singleton<SaveDataManager>
 
         // The deleted slot is replaced with a fresh save for the same slot index.
         m_pSaves[iSlotNum] = new SaveData(iSlotNum);
+        m_pSaves[iSlotNum].RequestSave += OnSaveRequested;
 
         SlotDeleted();
     }

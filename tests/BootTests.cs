@@ -44,6 +44,12 @@ public class BootTests : GameTest
         Assert.Equal(1, pManager.GetCurrentSlotNumber());
         Assert.Equal(0, pManager.GetCurrentSave().GetCoinAmount());
         Assert.Equal(7, pManager.GetAllSaves()[0].GetCoinAmount());
+
+        pManager.DeleteSlot(1);
+        Engine.Run(5);
+        pManager.GetCurrentSave().IncrementCoinAndSave(3);
+        Engine.Run(5);
+        Assert.Equal(3, LoadSaves().GetCurrentSave().GetCoinAmount());
     }
 
     [Fact]
