@@ -119,13 +119,17 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void EnemyHitByABoltLosesItsDamageTimesTheMultiplierAndDiesAtZero()
+    public void EnemyHitByABoltLosesItsDamageTimesTheMultiplierAndDiesAtZeroAloneOfItsPrefabsCopies()
     {
         Singleton<AllEnemyData>.Instance.GetEnemyData(EnemyTypes.BasicEnemy).pWeaponEffectMultiplier[WeaponTypes.CrossBow] = 1.2f;
-        BasicEnemyController pPeasant = MakeEnemy<BasicEnemyController>("BasicEnemy", new Vector2(20f, 0f));
+        BasicEnemyController pPrefab = MakeEnemy<BasicEnemyController>("BasicEnemy", new Vector2(20f, 0f));
+        Resources.Prefabs["BasicEnemy"] = pPrefab.gameObject;
+        BasicEnemyController pPeasant = UnityEngine.Object.Instantiate(pPrefab);
+        BasicEnemyController pOther = UnityEngine.Object.Instantiate(pPrefab);
         List<EnemyTypes> pDead = new List<EnemyTypes>();
         pPeasant.EnemyDead += (pObject, eType) => pDead.Add(eType);
         pPeasant.Initialise();
+        pOther.Initialise();
 
         // 20 health, bolt damage 15 × 1.2.
         Shoot(pPeasant.gameObject, 1);
@@ -140,6 +144,13 @@ public class EnemyTests : GameTest
 
         pPeasant.SendMessage("EndDeathAnim");
         Assert.Equal(new[] { EnemyTypes.BasicEnemy }, pDead);
+
+        // The other copy of the prefab is still alive and walking.
+        float fX = pOther.transform.position.x;
+        Engine.Run(10);
+        Assert.Equal(20, pOther.GetHealth());
+        Assert.False(pOther.GetAnimator().GetBool("bDead"));
+        Assert.True(pOther.transform.position.x < fX);
     }
 
     [Fact]

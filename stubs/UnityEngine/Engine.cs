@@ -210,7 +210,7 @@ namespace UnityEngine
             copy.m_pComponents.Clear();
             foreach (Component c in source.m_pComponents)
             {
-                Component cc = (Component)c.CloneShallow();
+                Component cc = CopyComponent(c);
                 cc.m_pGameObject = copy;
                 cc.m_bAwoken = false;
                 if (cc is Transform) { ((Transform)cc).m_pParent = null; ((Transform)cc).m_pChildren = new List<Transform>(); copy.SetTransform((Transform)cc); }
@@ -225,6 +225,25 @@ namespace UnityEngine
                 copy.transform.m_pChildren.Add(childCopy.transform);
             }
             return copy;
+        }
+
+        /// A component's copy starts from its class's initialisers and takes the original's serialized
+        /// fields: all of an engine component's, a script's public or [SerializeField] ones. Lists and
+        /// arrays are copied, not shared; other objects that aren't engine objects or strings aren't serialized.
+        static Component CopyComponent(Component c)
+        {
+            Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
+            for (Type t = c.GetType(); t != typeof(Object); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(ANY | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || !(t.Assembly == typeof(Object).Assembly || f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
+                    object value = f.GetValue(c);
+                    if (value is Array) value = ((Array)value).Clone();
+                    else if (value is IList && value.GetType().IsGenericType) value = Activator.CreateInstance(value.GetType(), value);
+                    else if (value != null && !value.GetType().IsValueType && !(value is Object) && !(value is string)) continue;
+                    f.SetValue(cc, value);
+                }
+            return cc;
         }
 
         static void Remap(Object o, Dictionary<Object, Object> map)
