@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static NegaArcherPosition;
@@ -25,37 +24,7 @@ public class EnemyTests : GameTest
         Singleton<SaveDataManager>.RecreateInstance();
         RunUntil(() => Singleton<SaveDataManager>.Instance.IsLoaded());
 
-        GameObject pCamera = new GameObject("Main Camera");
-        pCamera.tag = "MainCamera";
-        pCamera.AddComponent<Camera>();
-        pCamera.AddComponent<StatisticsController>();
-        pCamera.AddComponent<RegularScoreManager>();
-        m_pSpawned = pCamera.AddComponent<SpawnRecordingLevel>().m_pSpawned;
-    }
-
-    /// <summary>
-    /// The game scene's LevelController without the rest of its scene (castle, UI, tutorials): its
-    /// level creator records the enemies asked for and creates none.
-    /// </summary>
-    private class SpawnRecordingLevel : LevelController
-    {
-        public readonly List<EnemyTypes> m_pSpawned = new List<EnemyTypes>();
-
-        private void Awake()
-        {
-            typeof(LevelController).GetField("m_pLevelCreator", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, new Creator(m_pSpawned));
-        }
-
-        private void Update() { }
-
-        private class Creator : LevelCreator
-        {
-            private readonly List<EnemyTypes> m_pSpawned;
-            public Creator(List<EnemyTypes> pSpawned) : base(null) { m_pSpawned = pSpawned; }
-            public override void CreateLevel() { }
-            public override EnemyBase CreateEnemy(EnemyTypes eType, float fX, float fY, string strName = "") { m_pSpawned.Add(eType); return null; }
-            public override EnemyBase CreateAndSortEnemy(EnemyTypes eType, float fX, float fY, string strName = "") { return CreateEnemy(eType, fX, fY); }
-        }
+        m_pSpawned = MakeLevelCamera();
     }
 
     private static void RunUntil(Func<bool> pDone)
@@ -65,22 +34,6 @@ public class EnemyTests : GameTest
             Engine.Step();
         }
         Assert.True(pDone());
-    }
-
-    private static GameObject AddChild(GameObject pRoot, string strPath)
-    {
-        Transform pParent = pRoot.transform;
-        foreach (string strName in strPath.Split('/'))
-        {
-            Transform pChild = pParent.Find(strName);
-            if (pChild == null)
-            {
-                pChild = new GameObject(strName).transform;
-                pChild.SetParent(pParent, false);
-            }
-            pParent = pChild;
-        }
-        return pParent.gameObject;
     }
 
     /// <summary>

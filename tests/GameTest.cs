@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -77,5 +79,60 @@ public abstract class GameTest : IDisposable
     {
         GameObject pAudio = new GameObject("Audio", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(SceneAudio));
         Resources.Prefabs["Audio"] = pAudio;
+    }
+
+    /// <summary>
+    /// The main camera of a game scene with its statistics and score, and a LevelController without
+    /// the rest of its scene (castle, UI, tutorials): its level creator records the enemies asked for
+    /// and creates none. Gives that record.
+    /// </summary>
+    protected static List<EnemyTypes> MakeLevelCamera()
+    {
+        GameObject pCamera = new GameObject("Main Camera");
+        pCamera.tag = "MainCamera";
+        pCamera.AddComponent<Camera>();
+        pCamera.AddComponent<StatisticsController>();
+        pCamera.AddComponent<RegularScoreManager>();
+        return pCamera.AddComponent<SpawnRecordingLevel>().m_pSpawned;
+    }
+
+    private class SpawnRecordingLevel : LevelController
+    {
+        public readonly List<EnemyTypes> m_pSpawned = new List<EnemyTypes>();
+
+        private void Awake()
+        {
+            typeof(LevelController).GetField("m_pLevelCreator", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, new Creator(m_pSpawned));
+        }
+
+        private void Update() { }
+
+        private class Creator : LevelCreator
+        {
+            private readonly List<EnemyTypes> m_pSpawned;
+            public Creator(List<EnemyTypes> pSpawned) : base(null) { m_pSpawned = pSpawned; }
+            public override void CreateLevel() { }
+            public override EnemyBase CreateEnemy(EnemyTypes eType, float fX, float fY, string strName = "") { m_pSpawned.Add(eType); return null; }
+            public override EnemyBase CreateAndSortEnemy(EnemyTypes eType, float fX, float fY, string strName = "") { return CreateEnemy(eType, fX, fY); }
+        }
+    }
+
+    /// <summary>
+    /// The object at strPath under pRoot, made with its missing parents.
+    /// </summary>
+    protected static GameObject AddChild(GameObject pRoot, string strPath)
+    {
+        Transform pParent = pRoot.transform;
+        foreach (string strName in strPath.Split('/'))
+        {
+            Transform pChild = pParent.Find(strName);
+            if (pChild == null)
+            {
+                pChild = new GameObject(strName).transform;
+                pChild.SetParent(pParent, false);
+            }
+            pParent = pChild;
+        }
+        return pParent.gameObject;
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
@@ -6,8 +8,8 @@ using UnityEngine.SocialPlatforms;
 using Xunit;
 
 /// <summary>
-/// The player's weapon statistics and the shop's upgrades, read from Resources/AllUpgradeInfo and
-/// bought into the current save.
+/// The player's weapons as PlayerController shoots them, their statistics and the shop's upgrades,
+/// read from Resources/AllUpgradeInfo and bought into the current save.
 /// </summary>
 public class WeaponTests : GameTest
 {
@@ -101,5 +103,99 @@ public class WeaponTests : GameTest
         {
             Social.Active = pOldPlatform;
         }
+    }
+
+    /// <summary>
+    /// A weapon prefab as the weapons look it up: its controller, and the child whose collider the
+    /// enemies name the weapon by, with the weapon's animation.
+    /// </summary>
+    private static void AddWeaponPrefab(string strPath, Type tController, string strChild)
+    {
+        GameObject pPrefab = new GameObject(strPath, tController);
+        new GameObject(strChild, typeof(Animator), typeof(WeaponAnimationController), typeof(BoxCollider2D)).transform.SetParent(pPrefab.transform);
+        Resources.Prefabs[strPath] = pPrefab;
+    }
+
+    /// <summary>
+    /// The player of level 40, which enables the spear and the slingshot, started in its game scene.
+    /// </summary>
+    private static PlayerController MakePlayer()
+    {
+        Singleton<LevelData>.Instance.SetLevelToLoadID(39);
+        Singleton<LevelData>.Instance.LoadLevel(39, AllLevelData.GetInstance().GetFileNameForID(39));
+        Singleton<PrefabPreloader>.RecreateInstance();
+        MakeLevelCamera();
+        AddAudioPrefab();
+        GameObject pPlayer = new GameObject("PlayerContainer", typeof(Animator), typeof(PlayerController), typeof(PlayerAnimationController));
+        Engine.Step();
+        return pPlayer.GetComponent<PlayerController>();
+    }
+
+    /// <summary>
+    /// Switches to eWeapon as the end of the switch animation does.
+    /// </summary>
+    private static void Equip(PlayerController pPlayer, WeaponTypes eWeapon)
+    {
+        pPlayer.SetWeapon(eWeapon);
+        pPlayer.GetComponent<PlayerAnimationController>().OnWeaponSwitchComplete();
+    }
+
+    [Fact]
+    public void ThrownSpearFliesAndAloneWearsTheTrollsArmourThenItsFlesh()
+    {
+        AddWeaponPrefab("SpearContainer", typeof(SpearController), "Spear");
+        AddWeaponPrefab("FlameArrowContainer", typeof(FireArrowController), "Arrow");
+        GameObject pTroll = new GameObject("TrollContainer");
+        foreach (string strPart in new[] { "Troll/Body", "Troll/Body/Head", "Troll/Body/LeftArm", "Troll/Body/RightArm", "Troll/Body/LeftLeg", "Troll/Body/RightLeg" })
+        {
+            AddChild(pTroll, strPart).AddComponent<Animator>();
+        }
+        GameObject pHead = AddChild(pTroll, "Troll/Body/Head");
+        pHead.AddComponent<CircleCollider2D>();
+        TrollColliders pColliders = new TrollColliders(pTroll.transform);
+        List<string> pDamage = new List<string>();
+        pColliders.TrollAttackedOrDamaged += (fArmour, fFlesh) => pDamage.Add(fArmour + "/" + fFlesh);
+
+        // The player starts with the flame arrow: its hit on the armour does nothing.
+        PlayerController pPlayer = MakePlayer();
+        pPlayer.Shoot();
+        Engine.Step();
+        pHead.SendMessage("OnTriggerEnter2D", GameObject.Find("FlameArrowContainer(Clone)").GetComponentInChildren<BoxCollider2D>());
+        Assert.Empty(pDamage);
+
+        // The spear flies; five of its 20 damage break the head's 100 armour, the sixth reaches the flesh.
+        Equip(pPlayer, WeaponTypes.Spear);
+        for (int i = 0; i < 6; i++)
+        {
+            pPlayer.Shoot();
+            Engine.Step();
+            Transform pSpear = UnityEngine.Object.FindObjectsOfType<SpearController>().Last().transform;
+            float fX = pSpear.position.x;
+            Engine.Step();
+            Assert.True(pSpear.position.x > fX);
+            pHead.SendMessage("OnTriggerEnter2D", pSpear.GetComponentInChildren<BoxCollider2D>());
+        }
+        Assert.Equal(Enumerable.Repeat("20/0", 5).Append("0/20"), pDamage);
+        Assert.True(pHead.GetComponent<Animator>().GetBool("bBreak"));
+    }
+
+    [Fact]
+    public void SlingshotFiresItsNumberOfStonesApartInTheirSpreadDirections()
+    {
+        Resources.Prefabs["SlingshotStoneCreator"] = new GameObject("SlingshotStoneCreator", typeof(SlingshotStoneCreator));
+        Resources.Prefabs["StoneContainer"] = new GameObject("StoneContainer", typeof(Animator), typeof(SlingshotStoneController));
+        PlayerController pPlayer = MakePlayer();
+        Equip(pPlayer, WeaponTypes.SlingShot);
+        Vector2 pFiredFrom = (Vector2)pPlayer.transform.position + SlingshotStoneCreator.OFFSET_FROM_PLAYER;
+
+        pPlayer.Shoot();
+        Engine.Run(10);
+
+        // Three stones at slopes -0.2, 0 and 0.2 from the firing point; the creator is gone.
+        Assert.Null(GameObject.Find("SlingshotStoneCreator(Clone)"));
+        float[] pSlopes = UnityEngine.Object.FindObjectsOfType<SlingshotStoneController>()
+            .Select(p => (p.transform.position.y - pFiredFrom.y) / (p.transform.position.x - pFiredFrom.x)).ToArray();
+        Assert.Equal(new[] { -0.2f, 0f, 0.2f }, pSlopes.Select(f => (float)Math.Round(f, 3)));
+        Assert.All(UnityEngine.Object.FindObjectsOfType<SlingshotStoneController>(), p => Assert.True(p.transform.position.x > pFiredFrom.x));
     }
 }

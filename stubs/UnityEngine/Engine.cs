@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's player loop: the live objects, the frame (Start, Update, coroutines,
+// Stand-in for the Unity engine's player loop: the live objects, the frame (Start, FixedUpdate once a frame, Update, coroutines,
 // LateUpdate, deferred destruction, scene loads) and the messages it sends by method name. Not part of
 // Unity's API: the host program and the tests drive frames through Engine.Step.
 using System;
@@ -40,6 +40,7 @@ namespace UnityEngine
                     object result = Call(mb, "Start");
                     if (result is IEnumerator) mb.StartCoroutine((IEnumerator)result);
                 }
+            foreach (MonoBehaviour mb in Behaviours()) if (mb.m_bStarted && mb.isActiveAndEnabled && !mb.m_bDestroyed) Call(mb, "FixedUpdate");
             foreach (MonoBehaviour mb in Behaviours()) if (mb.m_bStarted && mb.isActiveAndEnabled && !mb.m_bDestroyed) Call(mb, "Update");
             foreach (Invocation inv in s_pInvokes.ToArray())
                 if (inv.fTime <= Time.time)
