@@ -263,18 +263,27 @@ public class MenuTests : GameTest
         Assert.Equal("NightGameScene", StepUntilScene("NightGameScene"));
     }
 
-    [Fact]
-    public void BackClosesTheShopPopUpTheShopTheLeaderboardAndTheScrollThenOpensTheExitPopUp()
+    /// <summary>
+    /// The level select's shop with the objects it looks up, and its item prefabs.
+    /// </summary>
+    private ShopController MakeShop()
     {
-        LoadSaves();
-        ScrollView();
         Transform pShop = Child("ShopScreenContainer");
         Add(pShop, "ShopScreen/BlackSmithContainer/BlackSmith", typeof(Animator), typeof(BlackSmithAnimationController));
+        Add(pShop, "ShopScreen/BlackSmithContainer/BlackSmith/SpeechBubble/Description", typeof(Text));
+        Add(pShop, "ShopScreen/BlackSmithContainer/BlackSmith/SpeechBubble", typeof(Animator), typeof(ShopSpeechBubbleController));
         Add(pShop, "ShopScreen/ItemBackground/SoldOut", typeof(Animator));
-        Add(pShop, "ShopScreen/ItemBackground/ScrollingItems", typeof(Animator));
-        Transform pPopUp = Add(pShop, "ShopScreen/ItemBackground/ConfirmPopUp/ProgressBar").parent;
-        foreach (string strText in new[] { "Description", "UpgradeType", "PurchaseIcon/Price" }) Add(pPopUp, strText, typeof(Text));
-        Add(pPopUp, "ThumbnailBorder/Thumbnail", typeof(Image));
+        Add(pShop, "ShopScreen/ItemBackground/ScrollingItems/Panel");
+        Add(pShop, "ShopScreen/ItemBackground/ScrollingItems", typeof(Animator), typeof(ScrollRect));
+        Add(pShop, "ShopScreen/CoinUI/Text", typeof(Text));
+        Transform pPopUp = Add(pShop, "ShopScreen/ItemBackground/ConfirmPopUp/ConfirmButton").parent;
+        Transform pItem = Prefab("ShopItem", typeof(Button), typeof(SelectableButton));
+        foreach (Transform pRow in new[] { pPopUp, pItem })
+        {
+            foreach (string strText in new[] { "Description", "UpgradeType", "PurchaseIcon/Price" }) Add(pRow, strText, typeof(Text));
+            Add(pRow, "ThumbnailBorder/Thumbnail", typeof(Image));
+            Add(pRow, "ProgressBar");
+        }
         ConfirmPopupController pConfirm = Add(pPopUp, "", typeof(Animator), typeof(CanvasGroup), typeof(ConfirmPopupController)).GetComponent<ConfirmPopupController>();
         pConfirm.SHOP_ITEM_PROGRESS = Prefab("ShopItemProgress", typeof(Image), typeof(Animator)).gameObject;
         Add(pShop, "ShopScreen/CloseButton", typeof(Button));
@@ -282,6 +291,63 @@ public class MenuTests : GameTest
         Add(pShop, "ShopButton/Loading");
         Add(pShop, "ShopButton/ClickArea", typeof(Button), typeof(SelectableButton));
         ShopController pShopController = Add(pShop, "", typeof(Animator), typeof(ShopController)).GetComponent<ShopController>();
+        pShopController.SHOP_ITEM = pItem.gameObject;
+        pShopController.SHOP_ITEM_PROGRESS = pConfirm.SHOP_ITEM_PROGRESS;
+        return pShopController;
+    }
+
+    /// <summary>
+    /// The shop's rows as the player reads them: each upgrade's name and price.
+    /// </summary>
+    private static string[] ShopRows(ShopController pShop)
+    {
+        return pShop.transform.FindChild("ShopScreen/ItemBackground/ScrollingItems/Panel").Cast<Transform>()
+            .Select(t => t.FindChild("Description").GetComponent<Text>().text + " " + t.FindChild("PurchaseIcon/Price").GetComponent<Text>().text)
+            .OrderBy(r => r).ToArray();
+    }
+
+    [Fact]
+    public void ShopListsThePurchasableUpgradesAndSellsOneThroughTheConfirmPopUpForItsCost()
+    {
+        SaveData pSave = LoadSaves().GetCurrentSave();
+        pSave.IncrementCoinAmount(150);
+        ShopController pShop = MakeShop();
+        Transform pPanel = pShop.transform.FindChild("ShopScreen/ItemBackground/ScrollingItems/Panel");
+
+        // Nothing is left to preload, so the button's handler opens the shop.
+        Engine.Run(2);
+        pShop.ShopButtonClick();
+        Assert.True(pShop.IsOpen());
+        Assert.Equal(new[] { "Boots 100", "Bow Range 100" }, ShopRows(pShop));
+        Transform pBow = pPanel.Cast<Transform>().Single(t => t.FindChild("Description").GetComponent<Text>().text == "Bow Range");
+        Assert.Equal("DistanceUpgrade", pBow.FindChild("ThumbnailBorder/Thumbnail").GetComponent<Image>().sprite.name);
+
+        // Bought through the pop-up: the cost is taken, and the list shows the next range level.
+        pBow.GetComponent<Button>().onClick.Invoke();
+        Assert.True(pShop.GetPopUp().IsShowing());
+        pShop.GetPopUp().Confirm();
+        Engine.Step();
+        Assert.Equal(50, pSave.GetCoinAmount());
+        Assert.Equal(new[] { "Boots <color=red>100</color>", "Bow Range <color=red>250</color>" }, ShopRows(pShop));
+
+        // With too few coins the pop-up doesn't open.
+        pPanel.Cast<Transform>().Single(t => t.FindChild("Description").GetComponent<Text>().text == "Boots").GetComponent<Button>().onClick.Invoke();
+        Assert.False(pShop.GetPopUp().IsShowing());
+        Engine.Run(5);
+
+        pSave = LoadSaves().GetCurrentSave();
+        Assert.Equal(50, pSave.GetCoinAmount());
+        Assert.Equal(1, pSave.GetUpgradeLevelForType("Arrow", WeaponStats.Range));
+        Assert.Equal(0, pSave.GetUpgradeLevelForType("Player", WeaponStats.MoveSpeed));
+    }
+
+    [Fact]
+    public void BackClosesTheShopPopUpTheShopTheLeaderboardAndTheScrollThenOpensTheExitPopUp()
+    {
+        LoadSaves();
+        ScrollView();
+        ShopController pShopController = MakeShop();
+        Transform pShop = pShopController.transform;
         Transform pBoard = Child("LeaderboardContainer/Leaderboard");
         foreach (string strPath in new[] { "Mask/Background/Results", "Mask/NoScores", "Mask/LoadingIcon", "Mask/Background/BottomButtons/AllTime" }) Add(pBoard, strPath);
         foreach (string strButton in new[] { "Previous", "Next", "Friends" }) Add(pBoard, "Mask/Background/BottomButtons/" + strButton, typeof(Button));
@@ -292,6 +358,7 @@ public class MenuTests : GameTest
         Animator pExit = Child("ExitPopUp", typeof(Animator), typeof(LevelSelectCloseConfirmPopUp)).GetComponent<Animator>();
         Engine.Step();
         pShop.GetComponent<Animator>().SetBool("bShow", true);
+        ConfirmPopupController pConfirm = pShopController.GetPopUp();
         pConfirm.Show(Singleton<AllUpgradeInfo>.Instance.GetData()[0], null);
         LevelSelectBackButtonBehaviour pBack = new LevelSelectBackButtonBehaviour();
 

@@ -47,27 +47,6 @@ public class WeaponTests : GameTest
     }
 
     [Fact]
-    public void PurchaseNeedsEnoughCoinsAndIsSaved()
-    {
-        SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
-        AllUpgradeInfo.Upgrade pBoots = GetUpgrade("Player", "MoveSpeed", 1);
-
-        pSave.IncrementCoinAmount(pBoots.iCost - 1);
-        Buy(pSave, pBoots);
-        Assert.Equal(0, pSave.GetUpgradeLevelForType("Player", WeaponStats.MoveSpeed));
-        Assert.Equal(pBoots.iCost - 1, pSave.GetCoinAmount());
-
-        pSave.IncrementCoinAmount(1);
-        Buy(pSave, pBoots);
-        Engine.Run(5);
-
-        SaveData pReloaded = LoadSaves().GetCurrentSave();
-        Assert.Equal(1, pReloaded.GetUpgradeLevelForType("Player", WeaponStats.MoveSpeed));
-        Assert.Equal(0, pReloaded.GetCoinAmount());
-        Assert.True(pReloaded.HasUpgradeBeenPurchased(pBoots));
-    }
-
-    [Fact]
     public void LockedUpgradeStaysLockedUntilItsConditionIsMet()
     {
         SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();

@@ -128,7 +128,14 @@ namespace UnityEngine
             }
             return null;
         }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
+        /// A sprite sheet is art, which is not written: a sheet with a placeholder, Resources/<path>.txt naming
+        /// its sprites one a line, gives blank sprites with those names; any other path gives none.
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            string file = Path.Combine(Folder, path + ".txt");
+            if (typeof(T) != typeof(Sprite) || !File.Exists(file)) return new T[0];
+            return File.ReadAllLines(file).Where(n => n.Length > 0).Select(n => (T)(Object)new Sprite { name = n }).ToArray();
+        }
         public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
         public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
         public static ResourceRequest LoadAsync(string path, Type type)
