@@ -299,9 +299,9 @@ public class MenuTests : GameTest
     /// <summary>
     /// The shop's rows as the player reads them: each upgrade's name and price.
     /// </summary>
-    private static string[] ShopRows(ShopController pShop)
+    private static string[] ShopRows(Transform pPanel)
     {
-        return pShop.transform.FindChild("ShopScreen/ItemBackground/ScrollingItems/Panel").Cast<Transform>()
+        return pPanel.Cast<Transform>()
             .Select(t => t.FindChild("Description").GetComponent<Text>().text + " " + t.FindChild("PurchaseIcon/Price").GetComponent<Text>().text)
             .OrderBy(r => r).ToArray();
     }
@@ -313,13 +313,14 @@ public class MenuTests : GameTest
         pSave.IncrementCoinAmount(150);
         ShopController pShop = MakeShop();
         Transform pPanel = pShop.transform.FindChild("ShopScreen/ItemBackground/ScrollingItems/Panel");
+        Func<string, Transform> Row = strName => pPanel.Cast<Transform>().Single(t => t.FindChild("Description").GetComponent<Text>().text == strName);
 
         // Nothing is left to preload, so the button's handler opens the shop.
         Engine.Run(2);
         pShop.ShopButtonClick();
         Assert.True(pShop.IsOpen());
-        Assert.Equal(new[] { "Boots 100", "Bow Range 100" }, ShopRows(pShop));
-        Transform pBow = pPanel.Cast<Transform>().Single(t => t.FindChild("Description").GetComponent<Text>().text == "Bow Range");
+        Assert.Equal(new[] { "Boots 100", "Bow Range 100" }, ShopRows(pPanel));
+        Transform pBow = Row("Bow Range");
         Assert.Equal("DistanceUpgrade", pBow.FindChild("ThumbnailBorder/Thumbnail").GetComponent<Image>().sprite.name);
 
         // Bought through the pop-up: the cost is taken, and the list shows the next range level.
@@ -328,10 +329,10 @@ public class MenuTests : GameTest
         pShop.GetPopUp().Confirm();
         Engine.Step();
         Assert.Equal(50, pSave.GetCoinAmount());
-        Assert.Equal(new[] { "Boots <color=red>100</color>", "Bow Range <color=red>250</color>" }, ShopRows(pShop));
+        Assert.Equal(new[] { "Boots <color=red>100</color>", "Bow Range <color=red>250</color>" }, ShopRows(pPanel));
 
         // With too few coins the pop-up doesn't open.
-        pPanel.Cast<Transform>().Single(t => t.FindChild("Description").GetComponent<Text>().text == "Boots").GetComponent<Button>().onClick.Invoke();
+        Row("Boots").GetComponent<Button>().onClick.Invoke();
         Assert.False(pShop.GetPopUp().IsShowing());
         Engine.Run(5);
 

@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine's player loop: the live objects, the frame (Start, FixedUpdate once a frame, Update, coroutines,
-// LateUpdate, deferred destruction, scene loads) and the messages it sends by method name. Not part of
-// Unity's API: the host program and the tests drive frames through Engine.Step.
+// Stand-in for the Unity engine's player loop: the live objects, the frame (Start, FixedUpdate once a
+// frame, Update, coroutines, LateUpdate, deferred destruction, scene loads) and the messages it sends by
+// method name. Not part of Unity's API: the host program and the tests drive frames through Engine.Step.
 using System;
 using System.Collections;
 using System.Collections.Generic;
