@@ -138,9 +138,9 @@ public class AllUpgradeInfo : Singleton<AllUpgradeInfo>
 		
 		if (strSplitAlt.Length > 1 || strSplitUpgrade.Length > 1)
 		{
-			// The base is taken from the text before "Alt", so for an "Upgrade"-only name this is
-			// the whole name.
-			pStats = new WeaponStatisticsData((WeaponTypes)System.Enum.Parse(typeof(WeaponTypes), strSplitAlt[0]));
+			// The base is taken from the text before "Alt", or before "Upgrade" for an
+			// "Upgrade"-only name.
+			pStats = new WeaponStatisticsData((WeaponTypes)System.Enum.Parse(typeof(WeaponTypes), strSplitAlt.Length > 1 ? strSplitAlt[0] : strSplitUpgrade[0]));
 		}
 		else
 		{
