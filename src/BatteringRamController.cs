@@ -167,6 +167,7 @@ public class BatteringRamController : EnemyBase
 
     void ForceEnemyDeath(GameObject pEnemy, Weapon pDummyWeapon)
     {
+        pEnemy.GetComponent<EnemyBase>().EnemyDead -= EnemyKilled;
         pEnemy.GetComponent<InstantlyKillableEnemy>().ForceDeath(pDummyWeapon);
         // The count rises per forced death; if either list was already empty and nothing is
         // forced, the coin and death never fire.
