@@ -114,6 +114,9 @@ public class DragonEnemyController : EnemyBase {
 		m_pCurrentAction.DragonDamaged (iDamage);
 		m_pProgress.Update (m_pHealth.GetHealth ());
 		m_pCurrentPattern = m_pProgress.GetCurrentPattern ();
+		if (m_iCommandIndex >= m_pCurrentPattern.GetCommandOrder().Length) {
+			m_iCommandIndex = 0;
+		}
 	}
 	
 	private void DyingCallback (GameObject pEnemy) {
@@ -128,7 +131,7 @@ public class DragonEnemyController : EnemyBase {
 	public void EndDeathAnim(){
 		// Coin drops one unit left of the dragon.
 		CreateCoin.Invoke(new Vector2(transform.position.x - 1, transform.position.y), m_pEnemyStats.iCoins);
-		EnemyDead.Invoke(gameObject, EnemyTypes.Dragon);
+		EnemyDead.Invoke(gameObject, m_eDifficulty == DragonType.Hard ? EnemyTypes.HardDragon : EnemyTypes.Dragon);
 	}
 
 	public override void HandleMessage(string strMessage) {
