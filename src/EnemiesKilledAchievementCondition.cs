@@ -22,7 +22,7 @@ public class EnemiesKilledAchievementCondition : AchievementCondition {
 
 		if (m_eEnemy == eEnemy && m_iKilled <= iNumKilled) {
 			OnComplete();
-		} else {
+		} else if (m_eEnemy == eEnemy) {
 			// Example: 20 kills toward a target of 50 gives 0.4.
 			float fProgress = ((float) iNumKilled)/((float) m_iKilled);
 			OnIncrement( fProgress );
