@@ -179,8 +179,11 @@ public abstract class EnemyBase : SortableSprite
         m_pScoreManager.HitEnemy(iDamage);
         m_pAnimator.Play("EnemyFlashOnHit");
 
-        m_pParticleObject.transform.position = new Vector2(pWeapon.transform.position.x + PARTICLE_OFFSET, pWeapon.transform.position.y);
-        m_pParticleSystem.Play();
+        if (m_pParticleObject != null)
+        {
+            m_pParticleObject.transform.position = new Vector2(pWeapon.transform.position.x + PARTICLE_OFFSET, pWeapon.transform.position.y);
+            m_pParticleSystem.Play();
+        }
 
         EnemyHit(eWeaponType, iDamage);
 
