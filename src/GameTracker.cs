@@ -28,6 +28,11 @@ public class GameTracker : Singleton<GameTracker>
             m_pCallbacks[strType] = new List<CallBack>();
         }
 
+        if (m_pCallbacksToRemove.ContainsKey(strType))
+        {
+            m_pCallbacksToRemove[strType].RemoveAll(c => c == pCallback);
+        }
+
         if (!m_pCallbacks[strType].Contains(pCallback))
         {
             m_pCallbacks[strType].Add(pCallback);
