@@ -210,6 +210,13 @@ public class KingActivityCommandComponent : KingCommandComponent
         {
             // The old pattern is kept so its force-stop rule can be checked after the switch.
             KingPatternOrderBase pOldPattern = m_pCurrentPattern;
+            // The running command's entry; a command index of 0 means the index already moved past it.
+            int iOldPatternIndex = m_iPatternIndex;
+            if (m_iCommandIndex == 0)
+            {
+                int iOldLength = pOldPattern.GetPatternOrder().Length;
+                iOldPatternIndex = (iOldPatternIndex + iOldLength - 1) % iOldLength;
+            }
 
             //Force current command to quit
             if (m_pCurrentCommand != null)
@@ -234,10 +241,10 @@ public class KingActivityCommandComponent : KingCommandComponent
             OnPatternChanged(pNewPattern.GetPatternOrder()[m_iPatternIndex].GetWeaponPattern());
 
             //If re-order requires new pattern, 'kick-off' a command
-            if (pOldPattern.GetPatternOrder()[m_iPatternIndex].ShouldCurrentCommandForceStopOnPatternChange())
+            if (pOldPattern.GetPatternOrder()[iOldPatternIndex].ShouldCurrentCommandForceStopOnPatternChange())
             {
-                // The force-stop check reads the old pattern at index 0, which was just reset, not
-                // at the index that was running. When it is false, the old command keeps running
+                // The force-stop check reads the old pattern at the entry that was running.
+                // When it is false, the old command keeps running
                 // and the new pattern only starts when that command completes.
                 CommandComplete();
             }
