@@ -72,7 +72,7 @@ public class KingAndThroneSpriteOrder : ChildSpritesOrder
             Transform throneFrontLeftTopLegFoot = throneFrontLeftTopLegBottom.FindChild("Foot");
             m_pSpriteList.Add(throneFrontLeftTopLegFoot.FindChild("Outline").GetComponent<SpriteRenderer>());
 
-            Transform throneSecondFrontRightLeg = throneLegs.FindChild("FrontRightLeg");
+            Transform throneSecondFrontRightLeg = throneLegs.FindChild("FrontLeftLeg");
             Transform throneSecondFrontRightTopLeg = throneSecondFrontRightLeg.FindChild("TopSection");
             m_pSpriteList.Add(throneSecondFrontRightTopLeg.FindChild("Outline").GetComponent<SpriteRenderer>());
             Transform throneSecondFrontRightBottom = throneSecondFrontRightTopLeg.FindChild("BottomSection");
