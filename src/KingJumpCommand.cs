@@ -8,6 +8,7 @@ public class KingJumpCommand : KingCommandBase
   private Transform m_pTrans;
 
   private KingPosition m_eStartPos;
+  private KingPosition m_eDestPos;
   private Animator m_pAnimator;
   private KingMovement m_pMoveCommand;
   private bool m_bMovementStart;
@@ -17,14 +18,15 @@ public class KingJumpCommand : KingCommandBase
     m_pAnimator = pAnim;
     m_pTrans = pTransform;
     m_eStartPos = eStart;
-    // The speed is worked out here from where the king stands when the jump is built, not from
-    // where it starts; the three dash jumps are all built at the same time.
-    m_pMoveCommand = CreateMovement(pTransform, KingPositions.POSITIONS[(int)eDest]);
-    m_pMoveCommand.OnComplete += OnMoveComplete;
+    m_eDestPos = eDest;
   }
 
   public override void Init()
   {
+    // The speed is worked out here from where the king stands when the jump begins, since the
+    // three dash jumps are all built at the same time.
+    m_pMoveCommand = CreateMovement(m_pTrans, KingPositions.POSITIONS[(int)m_eDestPos]);
+    m_pMoveCommand.OnComplete += OnMoveComplete;
     Vector2 pStartPosition = KingPositions.POSITIONS[(int)m_eStartPos];
     // An exact position match is needed; if the king is anywhere else, the jump is skipped and
     // counts as done.

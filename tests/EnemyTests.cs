@@ -225,5 +225,17 @@ public class EnemyTests : GameTest
         pKing.SendMessageToCommand("AnimationComplete");
         Assert.Contains("KingTransformed()", m_pEvents);
         RunUntil(() => pAnimator.GetBool("bDash"));
+
+        // Each of the dash's three jumps takes its second from where it starts.
+        pKing.SendMessageToCommand("AnimationComplete");
+        foreach (KingPosition ePosition in new[] { KingPosition.JumpPos1, KingPosition.JumpPos2, KingPosition.JumpPos3 })
+        {
+            Vector2 pDestination = KingPositions.POSITIONS[(int)ePosition];
+            pKing.SendMessageToCommand(KingJumpCommand.MOVEMENT_START);
+            Engine.Run(55);
+            Assert.NotEqual(pDestination, (Vector2)pKing.transform.position);
+            Engine.Run(10);
+            Assert.Equal(pDestination, (Vector2)pKing.transform.position);
+        }
     }
 }
