@@ -47,13 +47,14 @@ public abstract class LeaderboardScreenType
     }
 
     /// <summary>
-    /// Mirror of DisablePrevious: focus moves to Previous before Next is disabled.
+    /// Mirror of DisablePrevious: focus moves to Previous, or to Friends if Previous is already
+    /// disabled, before Next is disabled.
     /// </summary>
     protected void DisableNext()
     {
         if(IsSelected(m_pNextButton.gameObject))
         {
-            Select(m_pPreviousButton.gameObject);
+            Select(m_pPreviousButton.interactable ? m_pPreviousButton.gameObject : m_pFriendsButton.gameObject);
         }
         m_pNextButton.interactable = false;
         ReconnectNavigation();
