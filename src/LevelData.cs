@@ -367,10 +367,10 @@ public class LevelData : Singleton<LevelData>
 	
 	public void Clear()
 	{
-		// After this, pEnabledWeapons is null, so UpdateData would throw on its weapon loop until
-		// a level is loaded.
+		// After this, pEnabledWeapons is empty, so UpdateData starts from no weapon entries.
 		m_pCurrentLevel = new Level();
 		m_pCurrentLevel.pEnemies = new List<EnemyData>();
+		m_pCurrentLevel.pEnabledWeapons = new Dictionary<string, bool>();
 	}
 	
 	/// <summary>
