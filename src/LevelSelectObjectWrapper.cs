@@ -36,7 +36,7 @@ public class LevelSelectObjectWrapper : MonoBehaviour
         }
         else if(fAbsolutePos > RIGHT_RESET_TRIGGER)
         {
-            m_pRect.anchoredPosition = new Vector2(m_pRect.anchoredPosition.x - LEFT_RESET_POS, m_pRect.anchoredPosition.y);
+            m_pRect.anchoredPosition = new Vector2(m_pRect.anchoredPosition.x - RIGHT_RESET_POS, m_pRect.anchoredPosition.y);
         }
     }
 }
