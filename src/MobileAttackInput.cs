@@ -13,7 +13,7 @@ public class MobileAttackInput : AttackInput
         for(int i = 0; i < Input.touchCount; ++i)
         {
             // A touch over UI stops the rest of the touches from being handled this frame too.
-            if(EventSystem.current.IsPointerOverGameObject(i))
+            if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(i).fingerId))
             {
                 return;
             }
