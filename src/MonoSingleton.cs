@@ -23,7 +23,8 @@ public class MonoSingleton<T> : MonoBehaviour where T : Component
 				}
 				
 				//There can only be one (bad)
-				if(pObj.GetComponent<T>() == null)
+				_instance = pObj.GetComponent<T>();
+				if(_instance == null)
 				{
 					_instance = pObj.AddComponent<T>();
 				}
