@@ -41,12 +41,12 @@ public class PlatformInputSwitcher : MonoBehaviour
 	}
 
 	/// <summary>
-	/// EventSystem.current must exist. Destroy is deferred to the end of the frame, so the old
-	/// module can still be found by GetInputModule this frame.
+	/// EventSystem.current must exist. The old module is destroyed immediately, so GetInputModule
+	/// finds only the replacement this frame.
 	/// </summary>
 	private void SwitchToPointerFreeInputModule()
 	{
-		Destroy(EventSystem.current.gameObject.GetComponent<StandaloneInputModule>());
+		DestroyImmediate(EventSystem.current.gameObject.GetComponent<StandaloneInputModule>());
 		EventSystem.current.gameObject.AddComponent<StandaloneInputModuleNoPointer>();
 	}
 
