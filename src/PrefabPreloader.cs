@@ -84,7 +84,10 @@ public class PrefabPreloader : Singleton<PrefabPreloader>
     {
         for ( int i = 0; i < pPrefabs.Length; ++i )
         {
-            CoroutineRunner.Execute( LoadPrefab( pPrefabs[ i ].strPrefabType, pPrefabs[ i ].strPrefabPath, ePriority, eLifespan ) );
+            if ( !m_pLoaded.ContainsPrefab( pPrefabs[ i ].strPrefabType ) )
+            {
+                CoroutineRunner.Execute( LoadPrefab( pPrefabs[ i ].strPrefabType, pPrefabs[ i ].strPrefabPath, ePriority, eLifespan ) );
+            }
         }
     }
 
