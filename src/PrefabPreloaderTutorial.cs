@@ -84,9 +84,9 @@ public class PrefabPreloaderTutorial : PrefabPreloaderSubtype
                     }
                 }
 
-                // The cache check uses the path, while enemy prefabs are stored under the type
+                // The cache check uses the prefab name, under which enemy prefabs are stored by type
                 // name.
-                if ( strPath != string.Empty && !m_pLoaded.ContainsPrefab( strPath ) && !m_pActiveRequests[ PreloaderThreadPriority.PreloadLevelTutorial ].ContainsKey( strPath ) )
+                if ( strPath != string.Empty && !m_pLoaded.ContainsPrefab( strPrefabName ) && !m_pActiveRequests[ PreloaderThreadPriority.PreloadLevelTutorial ].ContainsKey( strPrefabName ) )
                 {
                     LoadPrefab( strPrefabName, strPath, PreloaderThreadPriority.PreloadLevelTutorial, PreloaderPrefabsContainer.PrefabLifespan.Level );
                 }
