@@ -92,9 +92,8 @@ public class SaveDataLoaderVersionOne {
 
         if(cScoreDataNode != null)
         {
-            // ScoreData entries are looked up under the SaveData root, not inside Scores. Scores
-            // only acts as a presence flag.
-            List<XMLNodeWrapper> cScoreDataNodes = cSaveDataContainer.SelectNodes("ScoreData");
+            // ScoreData entries are looked up inside the Scores section.
+            List<XMLNodeWrapper> cScoreDataNodes = cScoreDataNode.SelectNodes("ScoreData");
 
             foreach(XMLNodeWrapper cScore in cScoreDataNodes)
             {

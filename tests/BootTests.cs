@@ -57,12 +57,14 @@ public class BootTests : GameTest
     {
         Directory.CreateDirectory(m_strDataPath);
         File.WriteAllText(Path.Combine(m_strDataPath, "0.xml"),
-            "<SaveData><Coins>42</Coins><LevelProgress><Level><ID>0</ID><Stars><One>True</One><Two>False</Two><Three>True</Three></Stars></Level></LevelProgress></SaveData>");
+            "<SaveData><Coins>42</Coins><LevelProgress><Level><ID>0</ID><Stars><One>True</One><Two>False</Two><Three>True</Three></Stars></Level></LevelProgress>" +
+            "<Scores><ScoreData><LevelID>0</LevelID><Score>12.5</Score></ScoreData></Scores></SaveData>");
 
         SaveData pSave = LoadSaves().GetCurrentSave();
         Assert.Equal(42, pSave.GetCoinAmount());
         Assert.Equal(1, pSave.GetHighestLevelReached());
         Assert.True(pSave.IsStarAchieved(0, 2));
         Assert.False(pSave.IsStarAchieved(0, 1));
+        Assert.Equal(12.5f, pSave.GetScore(0));
     }
 }
