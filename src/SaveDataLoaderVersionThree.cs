@@ -106,8 +106,8 @@ public class SaveDataLoaderVersionThree
 
         if (cScoreDataNode != null)
         {
-            // Entries are read from the SaveData root. Scores is only checked for presence.
-            List<XMLNodeWrapper> cScoreDataNodes = cSaveDataContainer.SelectNodes("ScoreData");
+            // Entries are read from the Scores section.
+            List<XMLNodeWrapper> cScoreDataNodes = cScoreDataNode.SelectNodes("ScoreData");
 
             foreach (XMLNodeWrapper cScore in cScoreDataNodes)
             {
