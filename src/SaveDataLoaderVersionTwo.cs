@@ -105,9 +105,8 @@ public class SaveDataLoaderVersionTwo
 
         if (cScoreDataNode != null)
         {
-            // ScoreData is searched under the root node. Scores only gates whether the search
-            // runs.
-            List<XMLNodeWrapper> cScoreDataNodes = cSaveDataContainer.SelectNodes("ScoreData");
+            // ScoreData is searched under the Scores node.
+            List<XMLNodeWrapper> cScoreDataNodes = cScoreDataNode.SelectNodes("ScoreData");
 
             foreach (XMLNodeWrapper cScore in cScoreDataNodes)
             {
