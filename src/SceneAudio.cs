@@ -99,6 +99,7 @@ public class SceneAudio : MonoBehaviour
 					{
 						if(pLevels[i].iID == iLevelID)
 						{
+							if(pLevels[i].pAllowedTracks != null)
 							foreach(string strPath in pLevels[i].pAllowedTracks)
                             {
 								backgroundMusic.Add(Resources.Load<AudioClip>(strPath));
