@@ -101,6 +101,7 @@ public class SelectableButton : MonoBehaviour, ISelectHandler, IDeselectHandler,
 				break;
 			case SelectableButton.SelectState.MouseOver:
 			case SelectableButton.SelectState.MouseDown:
+				this.OnSelected(base.gameObject);
 				break;
 			}
 			this.m_pPreviousFrameEvents = SelectableButton.SelectState.None;

@@ -236,7 +236,7 @@ public class MenuTests : GameTest
         }
         ScrollView();
         Child("LeaderboardContainer");
-        Child("ShopScreenContainer/ShopButton/ClickArea", typeof(Button));
+        Button pShopButton = Child("ShopScreenContainer/ShopButton/ClickArea", typeof(Button)).GetComponent<Button>();
         Transform pSigns = Child("ScrollView/ScrollContents/SignPosts");
         Transform pScrolls = Add(pSigns, "Scroll");
         for (int i = 1; i <= MainMenuLevelSelectScreen.NUM_LEVELS; i++)
@@ -251,6 +251,13 @@ public class MenuTests : GameTest
         new MainMenuLevelSelectScreen(m_pCanvas);
 
         Assert.Equal(Enumerable.Range(1, 11), Enumerable.Range(1, 50).Where(i => pSigns.FindChild(i + "/ClickArea").GetComponent<SelectableButton>() != null));
+
+        // A sign pressed with the pointer is selected: the shop button then leads down to it.
+        Button pSign = pSigns.FindChild("3/ClickArea").GetComponent<Button>();
+        pSign.GetComponent<SelectableButton>().OnPointerDown(new PointerEventData(EventSystem.current));
+        Engine.Step();
+        Assert.Same(pSign, pShopButton.navigation.selectOnDown);
+
         pSigns.FindChild("12/ClickArea").GetComponent<Button>().onClick.Invoke();
         Assert.Equal(0, pScrolls.childCount);
 
