@@ -83,10 +83,10 @@ public class SlingshotStoneController : Weapon
 
             // Uses the straight-line length of the offset, so climbing or falling stones reach
             // their range sooner along x.
-            if (m_pPositionRelativeToPlayer.magnitude > m_fFireDistance)
+            if (eState == State.FIRED && m_pPositionRelativeToPlayer.magnitude > m_fFireDistance)
             {
-                // This check also runs while DROPPING, and the magnitude only grows, so the miss
-                // is recorded again on every step after the range is passed.
+                // This check runs only while FIRED, so the miss is recorded once when the range
+                // is passed.
                 eState = State.DROPPING;
                 m_pAnimator.SetBool("bEndOfFlight", true);
                 SetAlwaysOnTop(false);

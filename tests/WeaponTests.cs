@@ -176,5 +176,10 @@ public class WeaponTests : GameTest
             .Select(p => (p.transform.position.y - pFiredFrom.y) / (p.transform.position.x - pFiredFrom.x)).ToArray();
         Assert.Equal(new[] { -0.2f, 0f, 0.2f }, pSlopes.Select(f => (float)Math.Round(f, 3)));
         Assert.All(UnityEngine.Object.FindObjectsOfType<SlingshotStoneController>(), p => Assert.True(p.transform.position.x > pFiredFrom.x));
+
+        // Past its range each stone drops, and its miss is counted once.
+        Engine.Run(600);
+        StatisticsDataTypes.StatisticData pAccuracy = Camera.main.GetComponent<StatisticsController>().GetClosestStatistic(new StatisticsDataTypes.Accuracy(0, 0));
+        Assert.Equal(3, ((StatisticsDataTypes.Accuracy)pAccuracy).iMisses);
     }
 }
