@@ -24,6 +24,7 @@ public class SpeedController
     private Animator m_pAnimator;
     private List<SpeedModifier> m_pModifiers;
     float m_fSpeed;
+    bool m_bPaused;
 	
 	public SpeedController(Animator pAnimator)
 	{
@@ -87,6 +88,10 @@ public class SpeedController
 
     private void UpdateAnimatorSpeed()
     {
+        if (m_bPaused)
+        {
+            return;
+        }
         float fSpeed = 1.0f;
         float fAnimSpeed = 1.0f;
         foreach (SpeedModifier pModifier in m_pModifiers)
@@ -111,6 +116,7 @@ public class SpeedController
 	
 	public void Pause(bool bPause)
 	{
+		m_bPaused = bPause;
 		if (bPause)
 		{
 			// Pausing zeroes speed but keeps modifiers; resuming recomputes them.
