@@ -16,6 +16,7 @@ public class SteamLeaderboardController : LeaderboardController
 
     private bool m_bActiveRequest;
     private CallResult<LeaderboardScoresDownloaded_t> m_pLeaderboardScoreCallback;
+    private CallResult<LeaderboardFindResult_t> m_pLeaderboardSearchCallback;
 
     public override void Initialise()
     {
@@ -33,10 +34,10 @@ public class SteamLeaderboardController : LeaderboardController
                 yield return new WaitForEndOfFrame();
             }
 
-            CallResult<LeaderboardFindResult_t> pLeaderboardSearchResult = CallResult<LeaderboardFindResult_t>.Create(OnLeaderboardFetchComplete);
+            m_pLeaderboardSearchCallback = CallResult<LeaderboardFindResult_t>.Create(OnLeaderboardFetchComplete);
             SteamAPICall_t leaderboardCall = SteamUserStats.FindLeaderboard(pLeaderboard.strID);
-            // Only the local variable holds the CallResult.
-            pLeaderboardSearchResult.Set(leaderboardCall);
+            // The field holds the CallResult so it stays alive until the lookup completes.
+            m_pLeaderboardSearchCallback.Set(leaderboardCall);
 
             m_bActiveRequest = true;
         }
