@@ -83,8 +83,7 @@ public class StatisticsDataTypes
     public class LevelComplete : StatisticData
     {
         /// <summary>
-        /// The stored instance stays false. An update sets the flag on the incoming object, not on
-        /// the stored one.
+        /// A later update sets the flag on the stored instance.
         /// </summary>
         public bool bComplete;
 

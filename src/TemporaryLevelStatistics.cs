@@ -72,9 +72,8 @@ public class TemporaryLevelStatistics
                         break;
                     case StatisticsDataTypes.LEVEL_COMPLETE:
                         {
-                            StatisticsDataTypes.LevelComplete   pLevelComplete      = (StatisticsDataTypes.LevelComplete)pUpdateData;
-                            // This sets the flag on the incoming object and leaves the stored
-                            // record unchanged.
+                            StatisticsDataTypes.LevelComplete   pLevelComplete      = (StatisticsDataTypes.LevelComplete)m_pData[i];
+                            // This sets the flag on the stored record.
                             pLevelComplete.bComplete = true;
                         }
                         break;
@@ -253,8 +252,8 @@ public class TemporaryLevelStatistics
                     case StatisticsDataTypes.LEVEL_COMPLETE:
                         {
                             StatisticsDataTypes.LevelComplete   pLevelComplete  = (StatisticsDataTypes.LevelComplete)m_pData[i];
-                            // This returns the stored flag, which UpdateData never changes, so
-                            // only the first recorded instance decides the result.
+                            // This returns the stored flag, which UpdateData sets when a later
+                            // level-complete update arrives.
                             return pLevelComplete.bComplete;
                         }
                     case StatisticsDataTypes.SCORE_ACHIEVED:
