@@ -143,6 +143,7 @@ public class TrebuchetController : EnemyBase {
         // Each entry becomes a wait of that many seconds followed by one shot. For example, {1, 2}
         // gives wait 1, shoot, wait 2, shoot.
         m_pCurrentPattern = new List<TrebuchetCommandBase>();
+        m_iCommandIndex = 0;
 
         for (int i = 0; i < pShootPattern.Length;i++)
         {
