@@ -64,15 +64,15 @@ public class TrollClubAttackCommand : TrollCommandBase
                 }
             case TrollController.TROLL_DAMAGE:
                 {
-                    // Parses with the current culture; a fractional damage string would throw
+                    // Parses with the current culture; a fractional damage string is rounded
                     // here.
-                    int iDamage = int.Parse(strParams);
+                    int iDamage = Mathf.RoundToInt(float.Parse(strParams));
                     ReactToDamage(iDamage);
                     break;
                 }
             case TrollController.TROLL_ARMOUR_DAMAGE:
                 {
-                    int iDamage = int.Parse(strParams);
+                    int iDamage = Mathf.RoundToInt(float.Parse(strParams));
                     ReactToDamage(iDamage);
                     break;
                 }
