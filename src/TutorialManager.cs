@@ -153,10 +153,10 @@ public class TutorialManager : MonoBehaviour
 
     private void TriggerComplete(string strEventType, object pParams)
     {
-        if (m_pCurrentTutorial != null)
+        if (m_pCurrentTutorial != null && m_iCurrentTutorialSection < m_pCurrentTutorial.pSections.Count)
         {
-            // The section index is not checked against the count, so a trigger after the last
-            // section, before TutorialComplete, goes past the end of the list.
+            // The section index is checked against the count, so a trigger after the last
+            // section, before TutorialComplete, is ignored.
             if (m_pCurrentTutorial.pSections[m_iCurrentTutorialSection].pTriggers.Contains(strEventType))
             {
                 List<TutorialAction> pActions = m_pCurrentTutorial.pSections[m_iCurrentTutorialSection].pActions;
