@@ -84,13 +84,12 @@ public class TrollKickCommand : TrollCommandBase
                 break;
 
             case "TrollDamage":
-                // int.Parse throws if the parameter string is not a whole number.
-                int iDamageNormal = int.Parse(strParams);
+                int iDamageNormal = Mathf.RoundToInt(float.Parse(strParams));
                 ReactToDamage(iDamageNormal);
                 break;
 
             case "TrollArmourDamage":
-                int iDamageArmour = int.Parse(strParams);
+                int iDamageArmour = Mathf.RoundToInt(float.Parse(strParams));
                 ReactToDamage(iDamageArmour);
                 break;
 
