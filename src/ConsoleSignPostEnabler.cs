@@ -13,12 +13,9 @@ public class ConsoleSignPostEnabler : MainMenuSettingsSignPostEnabler
 
     public override void Enable()
     {
-        GameObject gameObject = m_pSignPostContainer.FindChild("SoundPost").gameObject;
-        gameObject.SetActive(value: true);
-        GameObject gameObject2 = m_pSignPostContainer.FindChild("LoadPost").gameObject;
-        gameObject2.SetActive(value: true);
-        GameObject gameObject3 = m_pSignPostContainer.FindChild("BackButton").gameObject;
-        gameObject3.SetActive(value: true);
+        m_pSignPostContainer.FindChild("SoundPost").gameObject.SetActive(true);
+        m_pSignPostContainer.FindChild("LoadPost").gameObject.SetActive(true);
+        m_pSignPostContainer.FindChild("BackButton").gameObject.SetActive(true);
         // Linking must follow activation because LinkPosts only counts active children.
         LinkPosts();
     }

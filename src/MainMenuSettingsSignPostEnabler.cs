@@ -21,39 +21,39 @@ public abstract class MainMenuSettingsSignPostEnabler
     /// </summary>
     protected void LinkPosts()
     {
-        Button nthActivePost = GetNthActivePost(0);
-        Button nthActivePost2 = GetNthActivePost(1);
-        Button button = GetNthActivePost(2);
-        Navigation navigation = default(Navigation);
-        navigation.mode = Navigation.Mode.Explicit;
-        navigation.selectOnRight = nthActivePost2;
-        nthActivePost.GetComponent<Button>().navigation = navigation;
+        Button pPreviousPost = GetNthActivePost(0);
+        Button pCurrentPost = GetNthActivePost(1);
+        Button pNextPost = GetNthActivePost(2);
+        Navigation pNavigation = default(Navigation);
+        pNavigation.mode = Navigation.Mode.Explicit;
+        pNavigation.selectOnRight = pCurrentPost;
+        pPreviousPost.navigation = pNavigation;
         // Index of the next post to fetch; the first three are already held.
-        int num = 3;
-        while (button != null)
+        int iNextPost = 3;
+        while (pNextPost != null)
         {
             // If the container is inactive, nothing advances and the loop runs until the post
             // index passes the active count, where GetNthActivePost returns null.
             if (m_pSignPostContainer.gameObject.activeSelf)
             {
-                navigation = default(Navigation);
-                navigation.mode = Navigation.Mode.Explicit;
-                navigation.selectOnRight = button;
-                navigation.selectOnLeft = nthActivePost;
-                nthActivePost2.GetComponent<Button>().navigation = navigation;
-                nthActivePost = nthActivePost2;
-                nthActivePost2 = button;
-                button = GetNthActivePost(num);
+                pNavigation = default(Navigation);
+                pNavigation.mode = Navigation.Mode.Explicit;
+                pNavigation.selectOnRight = pNextPost;
+                pNavigation.selectOnLeft = pPreviousPost;
+                pCurrentPost.navigation = pNavigation;
+                pPreviousPost = pCurrentPost;
+                pCurrentPost = pNextPost;
+                pNextPost = GetNthActivePost(iNextPost);
             }
-            num++;
+            iNextPost++;
         }
-        navigation = default(Navigation);
-        navigation.mode = Navigation.Mode.Explicit;
-        navigation.selectOnLeft = nthActivePost;
+        pNavigation = default(Navigation);
+        pNavigation.mode = Navigation.Mode.Explicit;
+        pNavigation.selectOnLeft = pPreviousPost;
         // The last post keeps the right link it already had and gains a left link to the post
         // before it.
-        navigation.selectOnRight = nthActivePost2.GetComponent<Button>().navigation.selectOnRight;
-        nthActivePost2.GetComponent<Button>().navigation = navigation;
+        pNavigation.selectOnRight = pCurrentPost.navigation.selectOnRight;
+        pCurrentPost.navigation = pNavigation;
     }
 
     /// <summary>
@@ -62,16 +62,16 @@ public abstract class MainMenuSettingsSignPostEnabler
     /// </summary>
     private Button GetNthActivePost(int iN)
     {
-        int num = 0;
-        foreach (Transform item in m_pSignPostContainer)
+        int iActive = 0;
+        foreach (Transform pPost in m_pSignPostContainer)
         {
-            if (item.gameObject.activeSelf)
+            if (pPost.gameObject.activeSelf)
             {
-                if (num == iN)
+                if (iActive == iN)
                 {
-                    return item.GetComponent<Button>();
+                    return pPost.GetComponent<Button>();
                 }
-                num++;
+                iActive++;
             }
         }
         return null;

@@ -12,14 +12,10 @@ public class MobileSignPostEnabler : MainMenuSettingsSignPostEnabler
 
     public override void Enable()
     {
-        GameObject gameObject = m_pSignPostContainer.FindChild("SoundPost").gameObject;
-        gameObject.SetActive(value: true);
-        GameObject gameObject2 = m_pSignPostContainer.FindChild("LoadPost").gameObject;
-        gameObject2.SetActive(value: true);
-        GameObject gameObject3 = m_pSignPostContainer.FindChild("AchievementPost").gameObject;
-        gameObject3.SetActive(value: true);
-        GameObject gameObject4 = m_pSignPostContainer.FindChild("BackButton").gameObject;
-        gameObject4.SetActive(value: true);
+        m_pSignPostContainer.FindChild("SoundPost").gameObject.SetActive(true);
+        m_pSignPostContainer.FindChild("LoadPost").gameObject.SetActive(true);
+        m_pSignPostContainer.FindChild("AchievementPost").gameObject.SetActive(true);
+        m_pSignPostContainer.FindChild("BackButton").gameObject.SetActive(true);
         // Must run after the SetActive calls because linking only sees active posts.
         LinkPosts();
     }
