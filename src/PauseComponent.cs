@@ -7,23 +7,19 @@ public class PauseComponent
 {
 	public void Pause()
 	{
-		PausableObject[] array = UnityEngine.Object.FindObjectsOfType<PausableObject>();
-		PausableObject[] array2 = array;
-		for (int i = 0; i < array2.Length; i++)
+		PausableObject[] pObjects = UnityEngine.Object.FindObjectsOfType<PausableObject>();
+		for (int i = 0; i < pObjects.Length; i++)
 		{
-			PausableObject pausableObject = array2[i];
-			pausableObject.Pause();
+			pObjects[i].Pause();
 		}
 	}
 
 	public void Unpause()
 	{
-		PausableObject[] array = UnityEngine.Object.FindObjectsOfType<PausableObject>();
-		PausableObject[] array2 = array;
-		for (int i = 0; i < array2.Length; i++)
+		PausableObject[] pObjects = UnityEngine.Object.FindObjectsOfType<PausableObject>();
+		for (int i = 0; i < pObjects.Length; i++)
 		{
-			PausableObject pausableObject = array2[i];
-			pausableObject.Resume();
+			pObjects[i].Resume();
 		}
 	}
 }
