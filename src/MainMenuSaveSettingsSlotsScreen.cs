@@ -70,48 +70,48 @@ public class MainMenuSaveSettingsSlotsScreen : MainMenuSaveSettingsScreen
     private void SetUpSlot(Transform pSlot, int iSlotNum)
     {
         // Assumes GetAllSaves returns at least NUM_SLOTS entries; a shorter list throws here.
-        SaveData saveData = Singleton<SaveDataManager>.Instance.GetAllSaves()[iSlotNum];
-        Transform transform = pSlot.FindChild("Empty");
-        Transform transform2 = pSlot.FindChild("Exists");
-        Button component = pSlot.FindChild("Background").GetComponent<Button>();
-        transform.gameObject.SetActive(value: false);
-        transform2.gameObject.SetActive(value: false);
+        SaveData pSave = Singleton<SaveDataManager>.Instance.GetAllSaves()[iSlotNum];
+        Transform pEmpty = pSlot.FindChild("Empty");
+        Transform pExists = pSlot.FindChild("Exists");
+        Button pButton = pSlot.FindChild("Background").GetComponent<Button>();
+        pEmpty.gameObject.SetActive(false);
+        pExists.gameObject.SetActive(false);
         // Listeners from the previous Activate are cleared first, otherwise a slot would fire both
         // old and new actions.
-        component.onClick.RemoveAllListeners();
+        pButton.onClick.RemoveAllListeners();
         // The current slot is never offered as a new game, even with no progress, so the active
         // save cannot be started over from here.
-        if (saveData.HasNoProgress() && Singleton<SaveDataManager>.Instance.GetCurrentSlotNumber() != iSlotNum)
+        if (pSave.HasNoProgress() && Singleton<SaveDataManager>.Instance.GetCurrentSlotNumber() != iSlotNum)
         {
-            transform.gameObject.SetActive(value: true);
-            component.onClick.AddListener(delegate
+            pEmpty.gameObject.SetActive(true);
+            pButton.onClick.AddListener(delegate
             {
                 GoToScreen(MainMenuSaveSettings.SaveScreen.NewScreen, iSlotNum);
             });
             return;
         }
-        transform2.gameObject.SetActive(value: true);
-        Text component2 = transform2.FindChild("StarsAchieved").GetComponent<Text>();
-        component2.text = saveData.GetStarsAchieved().ToString();
-        Text component3 = transform2.FindChild("Coins").GetComponent<Text>();
-        component3.text = saveData.GetCoinAmount().ToString();
-        Text component4 = transform2.FindChild("Levels").GetComponent<Text>();
-        component4.text = saveData.GetHighestLevelReached().ToString();
+        pExists.gameObject.SetActive(true);
+        Text pStars = pExists.FindChild("StarsAchieved").GetComponent<Text>();
+        pStars.text = pSave.GetStarsAchieved().ToString();
+        Text pCoins = pExists.FindChild("Coins").GetComponent<Text>();
+        pCoins.text = pSave.GetCoinAmount().ToString();
+        Text pLevels = pExists.FindChild("Levels").GetComponent<Text>();
+        pLevels.text = pSave.GetHighestLevelReached().ToString();
         // The current slot is shown in white and gets no click listener, so it cannot be reloaded;
         // other slots are greyed and open the load screen.
         if (Singleton<SaveDataManager>.Instance.GetCurrentSlotNumber() == iSlotNum)
         {
-            component2.color = Color.white;
-            component3.color = Color.white;
-            component4.color = Color.white;
+            pStars.color = Color.white;
+            pCoins.color = Color.white;
+            pLevels.color = Color.white;
         }
         else
         {
             Color color = new Color(0.197f, 0.197f, 0.197f);
-            component2.color = color;
-            component3.color = color;
-            component4.color = color;
-            component.onClick.AddListener(delegate
+            pStars.color = color;
+            pCoins.color = color;
+            pLevels.color = color;
+            pButton.onClick.AddListener(delegate
             {
                 GoToScreen(MainMenuSaveSettings.SaveScreen.LoadScreen, iSlotNum);
             });
