@@ -22,7 +22,7 @@ internal class DisableNameLabelBehaviour : NameLabelBehaviour
     public override void Execute()
     {
         // Hides the label object itself, which also stops OnScroll from animating it.
-        m_pLabel.SetActive(value: false);
+        m_pLabel.SetActive(false);
     }
 
     public override void OnDestroy()

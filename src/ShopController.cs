@@ -11,7 +11,7 @@ public class ShopController : MonoBehaviour
 {
     /// <summary>
     /// Each item row is 300 units tall; the pane height and the item positions both use this
-    /// literal.
+    /// value.
     /// </summary>
     public const int ITEM_HEIGHT = 300;
 
@@ -76,44 +76,44 @@ public class ShopController : MonoBehaviour
 
     private List<AllUpgradeInfo.Upgrade> RemovePurchasedAndInvalidUpgrades(List<AllUpgradeInfo.Upgrade> pAllUpgrade)
     {
-        List<AllUpgradeInfo.Upgrade> list = new List<AllUpgradeInfo.Upgrade>();
-        SaveData currentSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
-        foreach (AllUpgradeInfo.Upgrade item in pAllUpgrade)
+        List<AllUpgradeInfo.Upgrade> pListed = new List<AllUpgradeInfo.Upgrade>();
+        SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
+        foreach (AllUpgradeInfo.Upgrade pUpgrade in pAllUpgrade)
         {
             // Upgrades whose effect level is 0 and upgrades already bought are never listed.
-            if (item.pUpgradeEffect.iLevel == 0 || currentSave.HasUpgradeBeenPurchased(item))
+            if (pUpgrade.pUpgradeEffect.iLevel == 0 || pSave.HasUpgradeBeenPurchased(pUpgrade))
             {
                 continue;
             }
             // Every unlock condition must hold; an upgrade with no conditions is always listed.
-            if (item.pUnlockConditions.Count > 0)
+            if (pUpgrade.pUnlockConditions.Count > 0)
             {
-                bool flag = true;
-                foreach (AllUpgradeInfo.UnlockCondition pUnlockCondition in item.pUnlockConditions)
+                bool bUnlocked = true;
+                foreach (AllUpgradeInfo.UnlockCondition pUnlockCondition in pUpgrade.pUnlockConditions)
                 {
-                    if (!currentSave.IsUnlockConditionMet(pUnlockCondition.strType, pUnlockCondition.strValue))
+                    if (!pSave.IsUnlockConditionMet(pUnlockCondition.strType, pUnlockCondition.strValue))
                     {
-                        flag = false;
+                        bUnlocked = false;
                         break;
                     }
                 }
-                if (flag)
+                if (bUnlocked)
                 {
-                    list.Add(item);
+                    pListed.Add(pUpgrade);
                 }
             }
             else
             {
-                list.Add(item);
+                pListed.Add(pUpgrade);
             }
         }
         // The sold-out sign is shown when the list is empty, but nothing here hides it again.
-        if (list.Count == 0)
+        if (pListed.Count == 0)
         {
-            m_pSoldOutAnim.gameObject.SetActive(value: true);
-            m_pSoldOutAnim.SetBool("bSoldOut", value: true);
+            m_pSoldOutAnim.gameObject.SetActive(true);
+            m_pSoldOutAnim.SetBool("bSoldOut", true);
         }
-        return list;
+        return pListed;
     }
 
     private void Update()
@@ -123,34 +123,34 @@ public class ShopController : MonoBehaviour
 
     private void SetSizeOfScrollPane()
     {
-        Transform transform = m_pShopTransform.FindChild("ItemBackground/ScrollingItems/Panel");
-        RectTransform component = transform.GetComponent<RectTransform>();
+        Transform pPanel = m_pShopTransform.FindChild("ItemBackground/ScrollingItems/Panel");
+        RectTransform pPanelRect = pPanel.GetComponent<RectTransform>();
         // Height is 300 per item; e.g. 4 items give 1200.
-        component.sizeDelta = new Vector2(component.sizeDelta.x, 300 * m_pUpgradeInfo.Count);
+        pPanelRect.sizeDelta = new Vector2(pPanelRect.sizeDelta.x, ITEM_HEIGHT * m_pUpgradeInfo.Count);
         // Moves the panel down by half its height so its top edge stays in place; e.g. height 1200
         // gives y = -600.
-        component.anchoredPosition = new Vector2(0f, (0f - component.sizeDelta.y) / 2f);
+        pPanelRect.anchoredPosition = new Vector2(0f, -pPanelRect.sizeDelta.y / 2f);
     }
 
     private void LoadItemImages()
     {
         m_pItems = new List<ShopItemController>();
-        Transform transform = m_pShopTransform.FindChild("ItemBackground/ScrollingItems/Panel");
+        Transform pPanel = m_pShopTransform.FindChild("ItemBackground/ScrollingItems/Panel");
         for (int i = 0; i < m_pUpgradeInfo.Count; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(SHOP_ITEM);
-            gameObject.transform.SetParent(transform, worldPositionStays: false);
+            GameObject pItemObject = UnityEngine.Object.Instantiate(SHOP_ITEM);
+            pItemObject.transform.SetParent(pPanel, false);
             // Each new item is placed first among its siblings, so later, pricier items draw
             // beneath earlier ones.
-            gameObject.transform.SetAsFirstSibling();
-            RectTransform component = gameObject.GetComponent<RectTransform>();
+            pItemObject.transform.SetAsFirstSibling();
+            RectTransform pItemRect = pItemObject.GetComponent<RectTransform>();
             // Centres row i inside its 300-unit slot: i = 0 sits at -150 and i = 2 at -750.
-            component.anchoredPosition = new Vector2(component.anchoredPosition.x, -(i * 300) - 150);
+            pItemRect.anchoredPosition = new Vector2(pItemRect.anchoredPosition.x, -(i * ITEM_HEIGHT) - 150);
             // The index passed in must match m_pUpgradeInfo, because BuyClicked uses it to look up
             // both the upgrade and the item.
-            ShopItemController item = new ShopItemController(gameObject, m_pUpgradeInfo[i], i, SHOP_ITEM_PROGRESS);
-            item.BuyClicked += BuyClicked;
-            m_pItems.Add(item);
+            ShopItemController pItem = new ShopItemController(pItemObject, m_pUpgradeInfo[i], i, SHOP_ITEM_PROGRESS);
+            pItem.BuyClicked += BuyClicked;
+            m_pItems.Add(pItem);
         }
     }
 
@@ -166,7 +166,7 @@ public class ShopController : MonoBehaviour
         OnOpenClicked();
         SetActive(bActive: true);
         RefreshItems(bLoadImages: true);
-        m_pAnimator.SetBool("bShow", value: true);
+        m_pAnimator.SetBool("bShow", true);
         Singleton<GameTracker>.Instance.SendEvent("ShopButtonClick");
     }
 
@@ -184,7 +184,7 @@ public class ShopController : MonoBehaviour
 
     public void CloseShop()
     {
-        m_pAnimator.SetBool("bShow", value: false);
+        m_pAnimator.SetBool("bShow", false);
         // An open confirm popup is hidden first so it cannot outlive the shop.
         if (m_pConfirmPopup.IsShowing())
         {
@@ -234,16 +234,16 @@ public class ShopController : MonoBehaviour
 
     public void RefreshCoinAmount()
     {
-        SaveData currentSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
-        Transform transform = m_pShopTransform.FindChild("CoinUI/Text");
-        transform.GetComponent<Text>().text = currentSave.GetCoinAmount().ToString();
+        SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
+        Transform pCoinText = m_pShopTransform.FindChild("CoinUI/Text");
+        pCoinText.GetComponent<Text>().text = pSave.GetCoinAmount().ToString();
     }
 
     private void UpdateSpeechBubble(string strText)
     {
-        Transform transform = m_pShopTransform.FindChild("BlackSmithContainer/BlackSmith/SpeechBubble");
-        ShopSpeechBubbleController component = transform.GetComponent<ShopSpeechBubbleController>();
-        component.ShowText(strText);
+        Transform pBubble = m_pShopTransform.FindChild("BlackSmithContainer/BlackSmith/SpeechBubble");
+        ShopSpeechBubbleController pSpeechBubble = pBubble.GetComponent<ShopSpeechBubbleController>();
+        pSpeechBubble.ShowText(strText);
     }
 
     public void BuyClicked(int iButtonIndex)
@@ -253,9 +253,9 @@ public class ShopController : MonoBehaviour
             SceneAudio.GetInstance().PlayAudioIfNotPlaying(SoundEffectPaths.MUMBLE);
             string strFunnyDescription = m_pUpgradeInfo[iButtonIndex].strFunnyDescription;
             UpdateSpeechBubble(strFunnyDescription);
-            SaveData currentSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
+            SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
             // When coins are short, only the speech bubble changes and no popup opens.
-            if (currentSave.GetCoinAmount() >= m_pUpgradeInfo[iButtonIndex].iCost)
+            if (pSave.GetCoinAmount() >= m_pUpgradeInfo[iButtonIndex].iCost)
             {
                 m_pConfirmPopup.Show(m_pUpgradeInfo[iButtonIndex], m_pItems[iButtonIndex].GetIcon());
                 OnBuyClicked(m_pConfirmPopup);
@@ -266,10 +266,10 @@ public class ShopController : MonoBehaviour
     private void BuyAfterConfim(AllUpgradeInfo.Upgrade pUpgradeToBuy)
     {
         SceneAudio.GetInstance().PlayAudio(SoundEffectPaths.BUY, SceneAudio.PLATFORM_SOUND_EFFECT);
-        SaveData currentSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
+        SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
         // The purchase is saved before the refresh, so the bought item drops out of the rebuilt
         // list.
-        currentSave.PurchaseUpgrade(pUpgradeToBuy.strName, pUpgradeToBuy.strWeapon, pUpgradeToBuy.pUpgradeEffect, pUpgradeToBuy.iCost);
+        pSave.PurchaseUpgrade(pUpgradeToBuy.strName, pUpgradeToBuy.strWeapon, pUpgradeToBuy.pUpgradeEffect, pUpgradeToBuy.iCost);
         m_pBlackSmithAnimation.PlayCraftAnim();
         // Rebuilding recreates every item, so indices kept from before the purchase no longer
         // apply.
