@@ -46,24 +46,24 @@ public class ShopMenuNavigation
 	public void OnScrollPopulated(List<ShopItemController> pScrollItems)
 	{
 		this.m_pScrollItems = pScrollItems;
-		Button component = this.m_pShopScreen.FindChild("CloseButton").GetComponent<Button>();
+		Button pCloseButton = this.m_pShopScreen.FindChild("CloseButton").GetComponent<Button>();
 		// Each item links up and down to its neighbours, right to the close button; first has no
 		// up, last no down.
 		for (int i = 0; i < pScrollItems.Count; i++)
 		{
-			Button component2 = pScrollItems[i].GetGameObject().GetComponent<Button>();
-			Navigation navigation = default(Navigation);
-			navigation.mode = Navigation.Mode.Explicit;
-			navigation.selectOnRight = component;
+			Button pItemButton = pScrollItems[i].GetGameObject().GetComponent<Button>();
+			Navigation pNavigation = default(Navigation);
+			pNavigation.mode = Navigation.Mode.Explicit;
+			pNavigation.selectOnRight = pCloseButton;
 			if (i > 0)
 			{
-				navigation.selectOnUp = pScrollItems[i - 1].GetGameObject().GetComponent<Button>();
+				pNavigation.selectOnUp = pScrollItems[i - 1].GetGameObject().GetComponent<Button>();
 			}
 			if (i < pScrollItems.Count - 1)
 			{
-				navigation.selectOnDown = pScrollItems[i + 1].GetGameObject().GetComponent<Button>();
+				pNavigation.selectOnDown = pScrollItems[i + 1].GetGameObject().GetComponent<Button>();
 			}
-			component2.navigation = navigation;
+			pItemButton.navigation = pNavigation;
 			// Subscribes every call, so populating the same items twice runs the handler twice per
 			// selection.
 			pScrollItems[i].GetGameObject().GetComponent<SelectableButton>().OnSelectedViaNavigation += new Action<GameObject>(this.OnScrollItemSelected);
@@ -111,32 +111,32 @@ public class ShopMenuNavigation
 			this.m_pShopController.StopCoroutine(this.m_pTweenToScrollPosCoroutine);
 		}
 		// Unknown items fall back to index 0.
-		int num = 0;
+		int iSelected = 0;
 		for (int i = 0; i < this.m_pScrollItems.Count; i++)
 		{
 			if (this.m_pScrollItems[i].GetGameObject() == pSelected)
 			{
-				num = i;
+				iSelected = i;
 				break;
 			}
 		}
 		// Items are assumed 300 high, so the centre is index*300+150; index 3 gives 1050.
-		float fPos = (float)(num * 300 + 150);
+		float fPos = iSelected * ShopController.ITEM_HEIGHT + 150;
 		this.m_pTweenToScrollPosCoroutine = this.m_pShopController.StartCoroutine(this.ScrollTo(fPos));
 		this.CreateNavigationOnCloseButtonWithItem(pSelected);
 	}
 
 	private void CreateNavigationOnCloseButtonWithItem(GameObject pItem)
 	{
-		Navigation navigation = default(Navigation);
-		navigation.mode = Navigation.Mode.Explicit;
+		Navigation pNavigation = default(Navigation);
+		pNavigation.mode = Navigation.Mode.Explicit;
 		// Left from close returns to the last selected item; up goes to the first item.
-		navigation.selectOnLeft = pItem.GetComponent<Button>();
+		pNavigation.selectOnLeft = pItem.GetComponent<Button>();
 		if (this.m_pScrollItems != null && this.m_pScrollItems.Count > 0)
 		{
-			navigation.selectOnUp = this.m_pScrollItems[0].GetGameObject().GetComponent<Button>();
+			pNavigation.selectOnUp = this.m_pScrollItems[0].GetGameObject().GetComponent<Button>();
 		}
-		this.m_pShopExitButton.navigation = navigation;
+		this.m_pShopExitButton.navigation = pNavigation;
 	}
 
 	public void OnBuyClicked(ConfirmPopupController pPopUp)
