@@ -14,8 +14,8 @@ public class ShopButton : MonoBehaviour
     private void Start()
     {
         m_pAnim = GetComponent<Animator>();
-        GameObject gameObject = GameObject.Find("LevelSelectCanvas");
-        m_pScroll = gameObject.transform.FindChild("ScrollView/ScrollContents") as RectTransform;
+        GameObject pCanvas = GameObject.Find("LevelSelectCanvas");
+        m_pScroll = pCanvas.transform.FindChild("ScrollView/ScrollContents") as RectTransform;
         // Start must run before OnScroll; until then the fields are null.
         m_pSignContainer = m_pScroll.FindChild("SignPosts") as RectTransform;
     }
@@ -24,10 +24,10 @@ public class ShopButton : MonoBehaviour
     {
         if (base.gameObject.activeSelf)
         {
-            float num = HelperFuncs.CalcHalfScreenWidth();
+            float fHalfScreenWidth = HelperFuncs.CalcHalfScreenWidth();
             // Same centre formula as the name label: -scroll.x + half screen width compared with
             // the signposts' x.
-            m_pAnim.SetBool("bShow", (0f - m_pScroll.anchoredPosition.x + num) >= m_pSignContainer.anchoredPosition.x);
+            m_pAnim.SetBool("bShow", (-m_pScroll.anchoredPosition.x + fHalfScreenWidth) >= m_pSignContainer.anchoredPosition.x);
         }
     }
 

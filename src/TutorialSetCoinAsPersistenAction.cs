@@ -10,8 +10,8 @@ public class TutorialSetCoinAsPersistenAction : TutorialAction
     public override void DoAction(object pParams)
     {
         // The event parameters must be a CoinController; any other object makes this cast throw.
-        CoinController obj = (CoinController)pParams;
+        CoinController pCoin = (CoinController)pParams;
 
-        obj.SetAsPersistent();
+        pCoin.SetAsPersistent();
     }
 }

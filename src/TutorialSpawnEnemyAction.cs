@@ -21,12 +21,12 @@ public class TutorialSpawnEnemyAction : TutorialAction
     { 
         LevelController pController = Camera.main.GetComponent<LevelController>();
 
-        EnemyBase obj = pController.GetCurrentLevelCreator().CreateAndSortEnemy(m_eEnemyType, SPAWN_POS.x, SPAWN_POS.y, string.Empty);
+        EnemyBase pEnemy = pController.GetCurrentLevelCreator().CreateAndSortEnemy(m_eEnemyType, SPAWN_POS.x, SPAWN_POS.y, string.Empty);
 
-        if (obj != null)
+        if (pEnemy != null)
         {
             // The dummy set-up behaviour replaces the enemy's normal initial set-up.
-            obj.ProvideSetupBehaviour(new InitialSetUpDummy());
+            pEnemy.ProvideSetupBehaviour(new InitialSetUpDummy());
         }
     }
 

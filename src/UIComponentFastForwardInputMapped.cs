@@ -38,20 +38,20 @@ public class UIComponentFastForwardInputMapped : UIComponentFastForwardInput
 	public override void ModifySpeed(float fAddition)
 	{
 		// At full input the slider moves 0.9 per second, scaled by frame time.
-		float num = 0.9f * fAddition * Time.deltaTime;
-		this.m_fSliderSpeed += num;
+		float fSpeedIncrease = 0.9f * fAddition * Time.deltaTime;
+		this.m_fSliderSpeed += fSpeedIncrease;
 		this.m_fSliderSpeed = Mathf.Clamp01(this.m_fSliderSpeed);
-		float obj = 0f;
+		float fSpeed = 0f;
 		// Below 0.5 speed is slider*2, floored at 0.1; above, 1 + (slider-0.5)*10, so 1.0 gives
 		// 6x.
 		if (this.m_fSliderSpeed < 0.5f)
 		{
-			obj = Math.Max(this.m_fSliderSpeed * 2f, 0.1f);
+			fSpeed = Math.Max(this.m_fSliderSpeed * 2f, 0.1f);
 		}
 		else
 		{
-			obj = 1f + (this.m_fSliderSpeed - 0.5f) * 10f;
+			fSpeed = 1f + (this.m_fSliderSpeed - 0.5f) * 10f;
 		}
-		this.OnSpeedChange(obj);
+		this.OnSpeedChange(fSpeed);
 	}
 }

@@ -39,30 +39,30 @@ public class UIComponentFastForwardShared
 	}
 
 	/// <summary>
-	/// Applies one shared modifier to all enemies, enemy projectiles and the interface, keyed so
+	/// Applies one shared modifier to all pEnemies, enemy projectiles and the interface, keyed so
 	/// later calls replace it.
 	/// </summary>
 	protected void SetSpeedOfObjects(float fSpeed)
 	{
-		List<EnemyBase> enemies = Camera.main.GetComponent<LevelController>().GetCurrentLevelCreator().GetEnemies();
-		for (int i = 0; i < enemies.Count; i++)
+		List<EnemyBase> pEnemies = Camera.main.GetComponent<LevelController>().GetCurrentLevelCreator().GetEnemies();
+		for (int i = 0; i < pEnemies.Count; i++)
 		{
-			enemies[i].AddSpeedModifier("FastForwardMod", fSpeed, this.m_pFastForward);
+			pEnemies[i].AddSpeedModifier("FastForwardMod", fSpeed, this.m_pFastForward);
 		}
-		List<SortableSprite> sortableSprites = Camera.main.GetComponent<LevelController>().GetCurrentLevelCreator().GetSortableSprites();
-		for (int j = 0; j < sortableSprites.Count; j++)
+		List<SortableSprite> pSortableSprites = Camera.main.GetComponent<LevelController>().GetCurrentLevelCreator().GetSortableSprites();
+		for (int j = 0; j < pSortableSprites.Count; j++)
 		{
 			// Skips entries whose objects have been destroyed.
-			if (sortableSprites[j] != null)
+			if (pSortableSprites[j] != null)
 			{
-				EnemyProjectile component = sortableSprites[j].GetComponent<EnemyProjectile>();
-				if (component)
+				EnemyProjectile pProjectile = pSortableSprites[j].GetComponent<EnemyProjectile>();
+				if (pProjectile)
 				{
-					component.AddSpeedModifier("FastForwardMod", fSpeed, this.m_pFastForward);
+					pProjectile.AddSpeedModifier("FastForwardMod", fSpeed, this.m_pFastForward);
 				}
 			}
 		}
-		UIController component2 = Camera.main.GetComponent<UIController>();
-		component2.AddSpeedModifier("FastForwardMod", fSpeed);
+		UIController pUIController = Camera.main.GetComponent<UIController>();
+		pUIController.AddSpeedModifier("FastForwardMod", fSpeed);
 	}
 }
