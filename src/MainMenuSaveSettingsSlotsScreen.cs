@@ -32,8 +32,8 @@ public class MainMenuSaveSettingsSlotsScreen : MainMenuSaveSettingsScreen
 
     private void SetUpBackCallback()
     {
-        Button component = m_pUI.FindChild("Background/BackButton").GetComponent<Button>();
-        component.onClick.AddListener(delegate
+        Button pBackButton = m_pUI.FindChild("Background/BackButton").GetComponent<Button>();
+        pBackButton.onClick.AddListener(delegate
         {
             GoBack();
         });
@@ -42,12 +42,12 @@ public class MainMenuSaveSettingsSlotsScreen : MainMenuSaveSettingsScreen
     public override void Activate()
     {
         m_pUI.gameObject.SetActive(true);
-        Transform transform = m_pUI.FindChild("Background/Slots");
+        Transform pSlots = m_pUI.FindChild("Background/Slots");
         // Slot children are named Save1..Save3 while slot indices are 0..2, so index i maps to
         // "Save" + (i + 1).
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < NUM_SLOTS; i++)
         {
-            SetUpSlot(transform.FindChild("Save" + (i + 1)), i);
+            SetUpSlot(pSlots.FindChild("Save" + (i + 1)), i);
         }
         // Activate runs again on each visit, so every slot is rebuilt from the current save data
         // rather than cached.

@@ -20,38 +20,38 @@ public class SettingsScreenController : MonoBehaviour
 
 	private void SetUpUI()
 	{
-		Transform transform = base.transform.FindChild("Background");
-		this.m_pMusicToggle = transform.FindChild("Music/Toggle").GetComponent<UIToggleComponent>();
+		Transform pBackground = base.transform.FindChild("Background");
+		this.m_pMusicToggle = pBackground.FindChild("Music/Toggle").GetComponent<UIToggleComponent>();
 		this.m_pMusicToggle.OnToggle += new Action<bool>(this.OnMusicToggle);
-		this.m_pSoundToggle = transform.FindChild("SFX/Toggle").GetComponent<UIToggleComponent>();
+		this.m_pSoundToggle = pBackground.FindChild("SFX/Toggle").GetComponent<UIToggleComponent>();
 		this.m_pSoundToggle.OnToggle += new Action<bool>(this.OnSoundToggle);
 	}
 
 	private void SetInitialValues()
 	{
-		SaveData currentSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
-		this.m_pMusicToggle.SetInitialValue(currentSave.IsMusicEnabled());
-		this.m_pSoundToggle.SetInitialValue(currentSave.IsSoundEnabled());
+		SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
+		this.m_pMusicToggle.SetInitialValue(pSave.IsMusicEnabled());
+		this.m_pSoundToggle.SetInitialValue(pSave.IsSoundEnabled());
 	}
 
 	private void OnMusicToggle(bool bEnabled)
 	{
-		SaveData currentSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
-		currentSave.SetMusicEnable(bEnabled);
+		SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
+		pSave.SetMusicEnable(bEnabled);
 		// Only disabling mutes at once; enabling just updates the save.
 		if (!bEnabled)
 		{
-			SceneAudio sceneAudio = UnityEngine.Object.FindObjectOfType<SceneAudio>();
-			if (sceneAudio != null)
+			SceneAudio pSceneAudio = UnityEngine.Object.FindObjectOfType<SceneAudio>();
+			if (pSceneAudio != null)
 			{
-				sceneAudio.MuteMusic();
+				pSceneAudio.MuteMusic();
 			}
 		}
 	}
 
 	private void OnSoundToggle(bool bEnabled)
 	{
-		SaveData currentSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
-		currentSave.SetSoundEnable(bEnabled);
+		SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
+		pSave.SetSoundEnable(bEnabled);
 	}
 }

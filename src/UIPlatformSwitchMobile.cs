@@ -14,10 +14,10 @@ public class UIPlatformSwitchMobile : UIPlatformSwitch
 	/// </summary>
 	public override void EnableUI()
 	{
-		Transform transform = this.m_pUI.FindChild("Mobile");
-		if (transform != null)
+		Transform pPlatformUI = this.m_pUI.FindChild("Mobile");
+		if (pPlatformUI != null)
 		{
-			transform.gameObject.SetActive(true);
+			pPlatformUI.gameObject.SetActive(true);
 		}
 	}
 }

@@ -11,10 +11,10 @@ public class UIPlatformSwitchPS4 : UIPlatformSwitch
 
 	public override void EnableUI()
 	{
-		Transform transform = this.m_pUI.FindChild("PS4");
-		if (transform != null)
+		Transform pPlatformUI = this.m_pUI.FindChild("PS4");
+		if (pPlatformUI != null)
 		{
-			transform.gameObject.SetActive(true);
+			pPlatformUI.gameObject.SetActive(true);
 		}
 	}
 }

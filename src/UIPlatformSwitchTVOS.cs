@@ -11,10 +11,10 @@ public class UIPlatformSwitchTVOS : UIPlatformSwitch
 
 	public override void EnableUI()
 	{
-		Transform transform = this.m_pUI.FindChild("TVOS");
-		if (transform != null)
+		Transform pPlatformUI = this.m_pUI.FindChild("TVOS");
+		if (pPlatformUI != null)
 		{
-			transform.gameObject.SetActive(true);
+			pPlatformUI.gameObject.SetActive(true);
 		}
 	}
 }

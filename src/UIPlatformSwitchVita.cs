@@ -11,10 +11,10 @@ public class UIPlatformSwitchVita : UIPlatformSwitch
 
 	public override void EnableUI()
 	{
-		Transform transform = this.m_pUI.FindChild("PSVita");
-		if (transform != null)
+		Transform pPlatformUI = this.m_pUI.FindChild("PSVita");
+		if (pPlatformUI != null)
 		{
-			transform.gameObject.SetActive(true);
+			pPlatformUI.gameObject.SetActive(true);
 		}
 	}
 }

@@ -11,10 +11,10 @@ public class UIPlatformSwitchXbox : UIPlatformSwitch
 
 	public override void EnableUI()
 	{
-		Transform transform = this.m_pUI.FindChild("Controller");
-		if (transform != null)
+		Transform pPlatformUI = this.m_pUI.FindChild("Controller");
+		if (pPlatformUI != null)
 		{
-			transform.gameObject.SetActive(true);
+			pPlatformUI.gameObject.SetActive(true);
 		}
 	}
 }
