@@ -43,14 +43,14 @@ public class MainMenuNameLabelController : MonoBehaviour
     {
         // View centre in content space is -scroll.x + half the screen width; e.g. scroll at -800
         // with half-width 480 gives 1280, which hides the label once it reaches the signposts.
-        return (0f - m_pScroll.anchoredPosition.x + fHalfScreenWidth) >= m_pSignContainer.anchoredPosition.x;
+        return (-m_pScroll.anchoredPosition.x + fHalfScreenWidth) >= m_pSignContainer.anchoredPosition.x;
     }
 
     private bool IsLeftOfMainMenu(float fHalfScreenWidth)
     {
         // Same centre formula; the label also hides when the centre is at or left of the main-menu
         // position.
-        return (0f - m_pScroll.anchoredPosition.x + fHalfScreenWidth) <= m_pMainMenuContainer.anchoredPosition.x;
+        return (-m_pScroll.anchoredPosition.x + fHalfScreenWidth) <= m_pMainMenuContainer.anchoredPosition.x;
     }
 
     private void OnDestroy()

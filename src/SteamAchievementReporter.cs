@@ -12,7 +12,7 @@ public class SteamAchievementReporter: AchievementReporter
     /// </summary>
     public SteamAchievementReporter()
     {
-        m_pSteam = (SteamManager)(object)GameObject.Find("Persist").GetComponent<SocialFeatures>();
+        m_pSteam = (SteamManager)GameObject.Find("Persist").GetComponent<SocialFeatures>();
         // The callback object must stay referenced, or Steam stops delivering stored
         // notifications.
         m_pUserAchievementStored = Steamworks.Callback<Steamworks.UserAchievementStored_t>.Create(OnAchievementStored);
