@@ -64,21 +64,21 @@ public class KingAndThroneSpriteOrder : ChildSpritesOrder
 
             // This leg is found under ThroneBase rather than ThroneLegs, so it follows the base's
             // transform.
-            Transform throneFrontLeftLeg = throneBase.FindChild("DashLegs/DashLegRight");
+            Transform throneDashLeg = throneBase.FindChild("DashLegs/DashLegRight");
+            Transform throneDashLegTop = throneDashLeg.FindChild("TopSection");
+            m_pSpriteList.Add(throneDashLegTop.FindChild("Outline").GetComponent<SpriteRenderer>());
+            Transform throneDashLegBottom = throneDashLegTop.FindChild("BottomSection");
+            m_pSpriteList.Add(throneDashLegBottom.FindChild("Outline").GetComponent<SpriteRenderer>());
+            Transform throneDashLegFoot = throneDashLegBottom.FindChild("Foot");
+            m_pSpriteList.Add(throneDashLegFoot.FindChild("Outline").GetComponent<SpriteRenderer>());
+
+            Transform throneFrontLeftLeg = throneLegs.FindChild("FrontLeftLeg");
             Transform throneFrontLeftTopLeg = throneFrontLeftLeg.FindChild("TopSection");
             m_pSpriteList.Add(throneFrontLeftTopLeg.FindChild("Outline").GetComponent<SpriteRenderer>());
-            Transform throneFrontLeftTopLegBottom = throneFrontLeftTopLeg.FindChild("BottomSection");
-            m_pSpriteList.Add(throneFrontLeftTopLegBottom.FindChild("Outline").GetComponent<SpriteRenderer>());
-            Transform throneFrontLeftTopLegFoot = throneFrontLeftTopLegBottom.FindChild("Foot");
-            m_pSpriteList.Add(throneFrontLeftTopLegFoot.FindChild("Outline").GetComponent<SpriteRenderer>());
-
-            Transform throneSecondFrontRightLeg = throneLegs.FindChild("FrontLeftLeg");
-            Transform throneSecondFrontRightTopLeg = throneSecondFrontRightLeg.FindChild("TopSection");
-            m_pSpriteList.Add(throneSecondFrontRightTopLeg.FindChild("Outline").GetComponent<SpriteRenderer>());
-            Transform throneSecondFrontRightBottom = throneSecondFrontRightTopLeg.FindChild("BottomSection");
-            m_pSpriteList.Add(throneSecondFrontRightBottom.FindChild("Outline").GetComponent<SpriteRenderer>());
-            Transform throneSecondFrontRightFoot = throneSecondFrontRightBottom.FindChild("Foot");
-            m_pSpriteList.Add(throneSecondFrontRightFoot.FindChild("Outline").GetComponent<SpriteRenderer>());
+            Transform throneFrontLeftBottom = throneFrontLeftTopLeg.FindChild("BottomSection");
+            m_pSpriteList.Add(throneFrontLeftBottom.FindChild("Outline").GetComponent<SpriteRenderer>());
+            Transform throneFrontLeftFoot = throneFrontLeftBottom.FindChild("Foot");
+            m_pSpriteList.Add(throneFrontLeftFoot.FindChild("Outline").GetComponent<SpriteRenderer>());
 
             Transform throneBackLeftLeg = throneLegs.FindChild("BackLeftLeg");
             Transform throneBackLeftTopLeg = throneBackLeftLeg.FindChild("TopSection");
@@ -104,9 +104,9 @@ public class KingAndThroneSpriteOrder : ChildSpritesOrder
             m_pSpriteList.Add(throneBackLeftLegFoot.FindChild("Foot").GetComponent<SpriteRenderer>());
             m_pSpriteList.Add(throneBackLeftLegBottom.FindChild("Leg").GetComponent<SpriteRenderer>());
             m_pSpriteList.Add(throneBackLeftTopLeg.FindChild("Leg").GetComponent<SpriteRenderer>());
-            m_pSpriteList.Add(throneSecondFrontRightFoot.FindChild("Foot").GetComponent<SpriteRenderer>());
-            m_pSpriteList.Add(throneSecondFrontRightBottom.FindChild("Leg").GetComponent<SpriteRenderer>());
-            m_pSpriteList.Add(throneSecondFrontRightTopLeg.FindChild("Leg").GetComponent<SpriteRenderer>());
+            m_pSpriteList.Add(throneFrontLeftFoot.FindChild("Foot").GetComponent<SpriteRenderer>());
+            m_pSpriteList.Add(throneFrontLeftBottom.FindChild("Leg").GetComponent<SpriteRenderer>());
+            m_pSpriteList.Add(throneFrontLeftTopLeg.FindChild("Leg").GetComponent<SpriteRenderer>());
             // Base, the bottom gun and the throne body come after the back legs, so they cover
             // those legs.
             m_pSpriteList.Add(throneBase.FindChild("Base").GetComponent<SpriteRenderer>());
@@ -118,9 +118,9 @@ public class KingAndThroneSpriteOrder : ChildSpritesOrder
             m_pSpriteList.AddRange(kingAndThrone.FindChild("King").GetComponent<SpriteOrderContainer>().GetSpriteList());
 
             // These leg fills are added after the king, so the king's sprites sit behind them.
-            m_pSpriteList.Add(throneFrontLeftTopLegBottom.FindChild("Leg").GetComponent<SpriteRenderer>());
-            m_pSpriteList.Add(throneFrontLeftTopLeg.FindChild("Leg").GetComponent<SpriteRenderer>());
-            m_pSpriteList.Add(throneFrontLeftTopLegFoot.FindChild("Foot").GetComponent<SpriteRenderer>());
+            m_pSpriteList.Add(throneDashLegBottom.FindChild("Leg").GetComponent<SpriteRenderer>());
+            m_pSpriteList.Add(throneDashLegTop.FindChild("Leg").GetComponent<SpriteRenderer>());
+            m_pSpriteList.Add(throneDashLegFoot.FindChild("Foot").GetComponent<SpriteRenderer>());
 
             m_pSpriteList.Add(throneBackRightFoot.FindChild("Foot").GetComponent<SpriteRenderer>());
             m_pSpriteList.Add(throneBackRightBottom.FindChild("Leg").GetComponent<SpriteRenderer>());
