@@ -32,12 +32,12 @@ public class MouseInputManipulator : InputManipulator
 
 	public override bool HasInputMovedRecently()
 	{
-		return this.m_iFramesInputIdle < 30;
+		return this.m_iFramesInputIdle < INPUT_IDLE_FRAMES;
 	}
 
 	public override void Reset()
 	{
 		// Marks input as idle immediately, as if 30 still frames had passed.
-		this.m_iFramesInputIdle = 30;
+		this.m_iFramesInputIdle = INPUT_IDLE_FRAMES;
 	}
 }

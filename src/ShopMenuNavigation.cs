@@ -75,7 +75,7 @@ public class ShopMenuNavigation
 	private IEnumerator ScrollTo(float fPos)
 	{
 		// Example: item 2 has centre 750, so the panel aims for 750 - 559 = 191.
-		float fPosToScrollTo = fPos - 559f;
+		float fPosToScrollTo = fPos - HALF_SCROLL_HEIGHT;
 		ScrollRect pScrollRect = this.m_pShopScreen.FindChild("ItemBackground/ScrollingItems").GetComponent<ScrollRect>();
 		// Stops user scrolling fighting the tween.
 		pScrollRect.enabled = false;
@@ -83,7 +83,7 @@ public class ShopMenuNavigation
 		// Stops within 10 units of the target rather than waiting for Lerp to converge.
 		while (Mathf.Abs(pScrollRectContents.anchoredPosition.y - fPosToScrollTo) > 10f)
 		{
-			float fTweenPos = Mathf.Lerp(pScrollRectContents.anchoredPosition.y, fPosToScrollTo, Time.deltaTime * 10f);
+			float fTweenPos = Mathf.Lerp(pScrollRectContents.anchoredPosition.y, fPosToScrollTo, Time.deltaTime * SNAP_TO_ITEM_SPEED);
 			pScrollRectContents.anchoredPosition = new Vector2(pScrollRectContents.anchoredPosition.x, fTweenPos);
 			// Ends early at either end of the content so the tween cannot push past the scroll
 			// limits.

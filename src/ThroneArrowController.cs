@@ -18,7 +18,7 @@ public class ThroneArrowController : KingProjectile
     /// </summary>
 	void Awake () 
     {
-        Initialise(transform.FindChild("ThroneArrow").GetComponent<Animator>(), 0.1f);
+        Initialise(transform.FindChild("ThroneArrow").GetComponent<Animator>(), HALF_HEIGHT);
         // The arrow moves only while it can still do damage; after a hit it stays in place while
         // the fall animation plays.
         m_bCanDamage = true;

@@ -38,7 +38,7 @@ public class UIComponentFastForwardInputMapped : UIComponentFastForwardInput
 	public override void ModifySpeed(float fAddition)
 	{
 		// At full input the slider moves 0.9 per second, scaled by frame time.
-		float fSpeedIncrease = 0.9f * fAddition * Time.deltaTime;
+		float fSpeedIncrease = SPEED_INCREASE_DAMPENER * fAddition * Time.deltaTime;
 		this.m_fSliderSpeed += fSpeedIncrease;
 		this.m_fSliderSpeed = Mathf.Clamp01(this.m_fSliderSpeed);
 		float fSpeed = 0f;
@@ -46,7 +46,7 @@ public class UIComponentFastForwardInputMapped : UIComponentFastForwardInput
 		// 6x.
 		if (this.m_fSliderSpeed < 0.5f)
 		{
-			fSpeed = Math.Max(this.m_fSliderSpeed * 2f, 0.1f);
+			fSpeed = Math.Max(this.m_fSliderSpeed * 2f, MIN_SPEED);
 		}
 		else
 		{

@@ -279,7 +279,7 @@ public class UIStarInfoComponent : UIComponent
 	private void SetUpAndEnableUI(Transform pStarInfoContainer)
 	{
 		//Get the stars
-		m_pStarContainers						= new StarInfoUI[3];
+		m_pStarContainers						= new StarInfoUI[NO_OF_STARS];
 		m_pStarContainers[0] 					= new StarInfoUI
 		(
 			pStarInfoContainer.FindChild("Star1/Star").GetComponent<Animator>(),
