@@ -97,9 +97,8 @@ public class SceneAudio : MonoBehaviour
 					List<AllLevelData.Level> pLevels = AllLevelData.GetInstance().GetData();
                     for(int i = 0;i < pLevels.Count;i++)
 					{
-						if(pLevels[i].iID == iLevelID)
+						if(pLevels[i].iID == iLevelID && pLevels[i].pAllowedTracks != null)
 						{
-							if(pLevels[i].pAllowedTracks != null)
 							foreach(string strPath in pLevels[i].pAllowedTracks)
                             {
 								backgroundMusic.Add(Resources.Load<AudioClip>(strPath));
