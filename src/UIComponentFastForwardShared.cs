@@ -39,7 +39,7 @@ public class UIComponentFastForwardShared
 	}
 
 	/// <summary>
-	/// Applies one shared modifier to all pEnemies, enemy projectiles and the interface, keyed so
+	/// Applies one shared modifier to all enemies, enemy projectiles and the interface, keyed so
 	/// later calls replace it.
 	/// </summary>
 	protected void SetSpeedOfObjects(float fSpeed)
