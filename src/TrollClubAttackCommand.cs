@@ -64,15 +64,15 @@ public class TrollClubAttackCommand : TrollCommandBase
                 }
             case TrollController.TROLL_DAMAGE:
                 {
-                    // Parses with the current culture; a fractional damage string is rounded
+                    // Parses with the current culture; a fractional damage string would throw
                     // here.
-                    int iDamage = Mathf.RoundToInt(float.Parse(strParams));
+                    int iDamage = int.Parse(strParams);
                     ReactToDamage(iDamage);
                     break;
                 }
             case TrollController.TROLL_ARMOUR_DAMAGE:
                 {
-                    int iDamage = Mathf.RoundToInt(float.Parse(strParams));
+                    int iDamage = int.Parse(strParams);
                     ReactToDamage(iDamage);
                     break;
                 }

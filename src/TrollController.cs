@@ -186,9 +186,9 @@ public class TrollController : EnemyBase
     private void TrollAttacked(float fArmourDamage, float fRegularDamage)
     {
         // Both messages are always sent, one of them often with zero, so commands must tolerate
-        // zero damage.
-        m_pCurrentCommand.HandleMessage(TROLL_DAMAGE, fRegularDamage.ToString());
-        m_pCurrentCommand.HandleMessage(TROLL_ARMOUR_DAMAGE, fArmourDamage.ToString());
+        // zero damage. The damage is rounded to the whole number that the commands' int.Parse reads.
+        m_pCurrentCommand.HandleMessage(TROLL_DAMAGE, Mathf.RoundToInt(fRegularDamage).ToString());
+        m_pCurrentCommand.HandleMessage(TROLL_ARMOUR_DAMAGE, Mathf.RoundToInt(fArmourDamage).ToString());
     }
 
 	/// <summary>

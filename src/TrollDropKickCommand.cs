@@ -85,14 +85,14 @@ public class TrollDropKickCommand : TrollCommandBase {
                 break;
 
             case "TrollDamage": {
-                    int iDamage = Mathf.RoundToInt( float.Parse( strParams ) );
+                    int iDamage = int.Parse( strParams );
                     ReactToDamage( iDamage );
                 }
                 break;
 
             // Armour damage counts at its full value here, unlike in the headbutt.
             case "TrollArmourDamage": {
-                    int iDamage = Mathf.RoundToInt( float.Parse( strParams ) );
+                    int iDamage = int.Parse( strParams );
                     ReactToDamage( iDamage );
                 }
                 break;

@@ -76,14 +76,15 @@ public class TrollHeadbuttCommand : TrollCommandBase {
                 Complete();
                 break;
 
+            // strParams must be an integer string, because int.Parse throws otherwise.
             case "TrollDamage": {
-                    int iDamage = Mathf.RoundToInt( float.Parse( strParams ) );
+                    int iDamage = int.Parse( strParams );
                     ReactToDamage( iDamage );
                 }
                 break;
 
             case "TrollArmourDamage": {
-                    int iDamage = Mathf.RoundToInt( float.Parse( strParams ) );
+                    int iDamage = int.Parse( strParams );
 
                     // Any positive armour hit cancels outright, because passing CANCEL_DAMAGE
                     // raises the total to at least 40.

@@ -84,12 +84,13 @@ public class TrollKickCommand : TrollCommandBase
                 break;
 
             case "TrollDamage":
-                int iDamageNormal = Mathf.RoundToInt(float.Parse(strParams));
+                // int.Parse throws if the parameter string is not a whole number.
+                int iDamageNormal = int.Parse(strParams);
                 ReactToDamage(iDamageNormal);
                 break;
 
             case "TrollArmourDamage":
-                int iDamageArmour = Mathf.RoundToInt(float.Parse(strParams));
+                int iDamageArmour = int.Parse(strParams);
                 ReactToDamage(iDamageArmour);
                 break;
 
