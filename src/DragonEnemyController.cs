@@ -131,7 +131,7 @@ public class DragonEnemyController : EnemyBase {
 	public void EndDeathAnim(){
 		// Coin drops one unit left of the dragon.
 		CreateCoin.Invoke(new Vector2(transform.position.x - 1, transform.position.y), m_pEnemyStats.iCoins);
-		EnemyDead.Invoke(gameObject, m_eDifficulty == DragonType.Hard ? EnemyTypes.HardDragon : EnemyTypes.Dragon);
+		EnemyDead.Invoke(gameObject, m_eEnemyType);
 	}
 
 	public override void HandleMessage(string strMessage) {
