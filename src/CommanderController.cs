@@ -76,13 +76,12 @@ public class CommanderController : EnemyBase
         {
             // Shield is dropped by hand because a force-quit command does not clear it.
             m_pAnimator.SetBool("bShield", false);
-            // The force-quitted command may call CommandComplete, which already starts the new
-            // pattern, and the indices are then reset to 0. This order must be kept in mind when
-            // changing it.
-            m_pCurrentCommand.HandleMessage(FORCE_QUIT_COMMAND, null);
+            // The new pattern and indices are set first: the force-quitted command may call
+            // CommandComplete, which then starts the new pattern's first step.
             m_iPatternIndex = 0;
             m_iCommandIndex = 0;
             m_pCurrentPattern = pNextPattern;
+            m_pCurrentCommand.HandleMessage(FORCE_QUIT_COMMAND, null);
         }
     }
 

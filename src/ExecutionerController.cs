@@ -68,7 +68,6 @@ public class ExecutionerController : EnemyBase
         else
         {
             // A command that cannot start is skipped and the next in order is tried at once.
-            IncreaseCommandIndex();
             CommandComplete();
         }
     }
@@ -76,6 +75,9 @@ public class ExecutionerController : EnemyBase
     private void CommandComplete()
     {
         string strCommand = ExecutionerCommands.ORDER[m_iCommandIndex];
+        // The index is advanced before the switch, so a command that cannot start has already
+        // been passed and the index points at the step after the one that starts.
+        IncreaseCommandIndex();
 
         switch (strCommand)
         {
@@ -86,9 +88,6 @@ public class ExecutionerController : EnemyBase
                 SwitchCommand(new ExecutionerJumpForwardCommand(transform, m_pAnimator));
                 break;
         }
-
-        // The index is advanced after the switch, so it already points at the following step.
-        IncreaseCommandIndex();
     }
 
     private void IncreaseCommandIndex()

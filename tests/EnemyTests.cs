@@ -195,6 +195,38 @@ public class EnemyTests : GameTest
         RunUntil(() => m_pSpawned.Count > 7);
         Assert.Equal(EnemyTypes.BatteringRam, m_pSpawned[7]);
         Assert.True(pCommander.GetAnimator().GetBool("bShield"));
+
+        // Hit under 90% during its charge, it gives the charge up and goes straight to the shield,
+        // not behind the knights first.
+        CommanderController pCharging = MakeEnemy<CommanderController>("Commander", new Vector2(20f, 0f));
+        pCharging.Initialise();
+        RunUntil(() => pCharging.GetAnimator().GetBool("bCharge"));
+        Shoot(pCharging.gameObject, 5);
+        bool bBehindKnights = false;
+        RunUntil(() =>
+        {
+            bBehindKnights |= (Vector2)pCharging.transform.position == CommanderPositions.POSITIONS[(int)CommanderPosition.BehindKnight];
+            return pCharging.GetAnimator().GetBool("bShield");
+        });
+        Assert.False(bBehindKnights);
+    }
+
+    [Fact]
+    public void ExecutionerJumpsInUntilTheWallIsInReachThenAttacks()
+    {
+        ExecutionerController pExecutioner = MakeEnemy<ExecutionerController>("Executioner", new Vector2(20.5f, 0f));
+        AddChild(pExecutioner.gameObject, "Executioner").AddComponent<EnemyColliderListener>();
+        pExecutioner.Initialise();
+        Animator pAnimator = pExecutioner.GetAnimator();
+        RunUntil(() => pAnimator.GetBool("bJump"));
+
+        // Out of reach after the jump, it jumps again; in reach after that one, it attacks.
+        pExecutioner.SendMessageToCommand("FinishAnim");
+        Assert.True(pAnimator.GetBool("bJump"));
+        Assert.False(pAnimator.GetBool("bAttack"));
+        pExecutioner.transform.position = new Vector2(3f, 0f);
+        pExecutioner.SendMessageToCommand("FinishAnim");
+        Assert.True(pAnimator.GetBool("bAttack"));
     }
 
     [Fact]
