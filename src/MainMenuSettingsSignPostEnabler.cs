@@ -32,8 +32,8 @@ public abstract class MainMenuSettingsSignPostEnabler
         int iNextPost = 3;
         while (pNextPost != null)
         {
-            // If the container is inactive, nothing advances and the loop runs until the post
-            // index passes the active count, where GetNthActivePost returns null.
+            // If the container is inactive, no post is linked; the fetch goes on either way, so the
+            // loop ends once GetNthActivePost runs out of active posts and returns null.
             if (m_pSignPostContainer.gameObject.activeSelf)
             {
                 pNavigation = default(Navigation);
@@ -43,8 +43,8 @@ public abstract class MainMenuSettingsSignPostEnabler
                 pCurrentPost.navigation = pNavigation;
                 pPreviousPost = pCurrentPost;
                 pCurrentPost = pNextPost;
-                pNextPost = GetNthActivePost(iNextPost);
             }
+            pNextPost = GetNthActivePost(iNextPost);
             iNextPost++;
         }
         pNavigation = default(Navigation);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using UnityEngine;
@@ -203,7 +204,11 @@ public class MenuTests : GameTest
             Child("ScrollView/ScrollContents/SettingsPos/" + strPost, typeof(Button), typeof(SelectableButton));
         }
         ScrollView();
-        new MainMenuSettingsScreen(m_pCanvas);
+        // Built while its row is off screen and inactive, the screen still comes up.
+        GameObject pRow = Child("ScrollView/ScrollContents/SettingsPos").gameObject;
+        pRow.SetActive(false);
+        Assert.True(Task.Run(() => new MainMenuSettingsScreen(m_pCanvas)).Wait(5000));
+        pRow.SetActive(true);
         StringWriter pLog = new StringWriter();
         TextWriter pConsole = Console.Out;
         Console.SetOut(pLog);
