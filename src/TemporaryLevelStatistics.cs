@@ -191,6 +191,8 @@ public class TemporaryLevelStatistics
     /// </summary>
     public bool IsEventComplete(StatisticsDataTypes.StatisticData pEventGoal)
     {
+        // Hits on the goal's enemy type with the goal's weapon, summed over the records so far.
+        int iEnemyHits = 0;
         for (int i = 0; i < m_pData.Count; i++)
         {
             if (pEventGoal.strType == m_pData[i].strType)
@@ -360,13 +362,14 @@ public class TemporaryLevelStatistics
                             if (pEnemyHitActual.eEnemyType == pEnemyHitGoal.eEnemyType)
                             {
                                 // A goal with WeaponTypes.Any matches a record for any weapon on
-                                // the same enemy type. The first such record decides, because
-                                // records are kept per weapon and are not summed.
+                                // the same enemy type. Records are kept per weapon, so their hits
+                                // are summed.
                                 if (pEnemyHitActual.eWeapon == pEnemyHitGoal.eWeapon || pEnemyHitGoal.eWeapon == WeaponTypes.Any)
                                 {
+                                    iEnemyHits += pEnemyHitActual.iHit;
                                     // Below the hit count this keeps scanning, so the default
                                     // applies: false for a minimum goal, true for a limit goal.
-                                    if (pEnemyHitActual.iHit >= pEnemyHitGoal.iHit)
+                                    if (iEnemyHits >= pEnemyHitGoal.iHit)
                                     {
                                         if (pEnemyHitGoal.bCompleteIfOver == true)
                                         {

@@ -99,6 +99,11 @@ public class LevelTests : GameTest
         Assert.Equal(new[] { true, true, false }, Enumerable.Range(0, 3).Select(i => pStars.GetStarDataAtIndex(i).bAchieved));
         Assert.Equal(450, ((StatisticsDataTypes.ScoreAchieved)pStars.GetStarDataAtIndex(1).pClosestStats[0]).iScore);
 
+        // A goal of hits on an enemy with any weapon counts the hits of every weapon.
+        pStatistics.UpdateData(new StatisticsDataTypes.EnemyHitWithWeapon(EnemyTypes.Hog, WeaponTypes.Arrow, 1));
+        pStatistics.UpdateData(new StatisticsDataTypes.EnemyHitWithWeapon(EnemyTypes.Hog, WeaponTypes.Spear, 1));
+        Assert.True(pStatistics.IsConditionComplete(new StatisticsDataTypes.EnemyHitWithWeapon(EnemyTypes.Hog, WeaponTypes.Any, 2)));
+
         pStars.CopyStarDataToSave(0);
         SaveData pSave = Singleton<SaveDataManager>.Instance.GetCurrentSave();
         Assert.Equal(new[] { true, true, false }, Enumerable.Range(0, 3).Select(i => pSave.IsStarAchieved(0, i)));
