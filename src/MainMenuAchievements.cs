@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Listens for sign-in from construction, so a sign-in completing elsewhere also triggers
-/// OnIconClicked once.
+/// Listens for sign-in only while a sign-in started by a click is pending, so its success opens
+/// the achievements.
 /// </summary>
 public class MainMenuAchievements
 {
@@ -11,14 +11,11 @@ public class MainMenuAchievements
     public MainMenuAchievements()
     {
         m_pSocial = (GameCenterSocialFeatures)GameObject.Find("Persist").GetComponent<SocialFeatures>();
-
-        m_pSocial.OnSignIn += OnIconClicked;
-        m_pSocial.OnSignInFailed += RemoveListeners;
     }
 
     public void OnIconClicked()
     {
-        // Unhooks first, so a later sign-in started here does not call back into this method.
+        // Unhooks first, so a later sign-in started elsewhere does not call back into this method.
         RemoveListeners();
 
         if (Social.localUser.authenticated)
@@ -27,6 +24,8 @@ public class MainMenuAchievements
         }
         else
         {
+            m_pSocial.OnSignIn += OnIconClicked;
+            m_pSocial.OnSignInFailed += RemoveListeners;
             m_pSocial.SignIn();
         }
     }
